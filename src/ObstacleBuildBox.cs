@@ -1,0 +1,183 @@
+using UnityEngine;
+
+/// <summary>
+/// Pulls one obstacle from the pool for this slot, and returns it and takes a new one each time the
+/// slot reaches the garbage collector.
+/// </summary>
+public class ObstacleBuildBox : MonoBehaviour
+{
+	private GameObject PlayerObj;
+
+	private GameObject GameManager;
+
+	private GameManagerBuildBox gameManagerScript;
+
+	private GameObject poolMangerObj;
+
+	private ObstaclePoolManager poolManagerScript;
+
+	private GameObject gameScorerObj;
+
+	private GameScorer gameScorerScript;
+
+	private ObstaclesController obstacleController;
+
+	private int currentIndex;
+
+	private int previousIndex;
+
+	private bool isChanged;
+
+	private int poolManagerIndex;
+
+	private System.Collections.Generic.List<GameObject> obstaclesChilds = new System.Collections.Generic.List<GameObject>();
+
+	private void Start()
+	{
+		GameManager = GameObject.FindGameObjectWithTag("GameManager");
+		gameManagerScript = GameManager.GetComponent<GameManagerBuildBox>();
+		poolMangerObj = GameObject.FindGameObjectWithTag("PoolManager");
+		poolManagerScript = poolMangerObj.GetComponent<ObstaclePoolManager>();
+		gameScorerObj = GameObject.FindGameObjectWithTag("GameScorer");
+		gameScorerScript = gameScorerObj.GetComponent<GameScorer>();
+		obstacleController = GameObject.FindGameObjectWithTag("ObstacleController").GetComponent<ObstaclesController>();
+		setObstacle();
+	}
+
+	private void Update()
+	{
+	}
+
+	/// <summary>
+	/// Earlier obstacles go back to the pool before the next one is taken, so a slot never holds
+	/// two. Numbers 33 and up leave the slot empty.
+	/// </summary>
+	private void setObstacle()
+	{
+		hideAllChildren();
+		int obstacleNumber = gameManagerScript.getObstacleNumber();
+		if (obstacleNumber < 33)
+		{
+			poolManagerIndex = getPoolManagerIndex(obstacleNumber);
+			GameObject obstacle = poolManagerScript.getObstacle(poolManagerIndex);
+			obstacle.transform.position = base.transform.position;
+			obstacle.transform.rotation = base.transform.rotation;
+			obstacle.transform.parent = base.gameObject.transform;
+			GameManagerBuildBox.Obstacles obstacles = (GameManagerBuildBox.Obstacles)obstacleNumber;
+			GameManagerBuildBox.ObstaclesState obstacleMovingState = gameManagerScript.getObstacleMovingState();
+			// Up to 23 only the moving state is used; 24 to 31 also take mission category,
+			// difficulty and direction. Number 32 is placed without either setup call.
+			if ((int)obstacles <= 23)
+			{
+				obstacle.GetComponent<ParentObstacleController>().setObstacleWithMovingState(obstacles, obstacleMovingState);
+			}
+			else if ((int)obstacles <= 31)
+			{
+				MissionGenericController.MissionCategories obstacleCategory = gameManagerScript.getObstacleCategory();
+				MissionGenericController.MissionDifficulty obstacleDifficulty = gameManagerScript.getObstacleDifficulty();
+				MissionGenericController.MissionDirection obstacleDirectionMove = gameManagerScript.getObstacleDirectionMove();
+				obstacle.GetComponent<ParentObstacleController>().setObstacleWithMovingStateCategory(obstacles, obstacleMovingState, obstacleCategory, obstacleDifficulty, obstacleDirectionMove);
+			}
+			obstaclesChilds.Add(obstacle);
+		}
+	}
+
+	/// <summary>
+	/// Returns a 1-based pool index. Example: numbers 0 to 10 all map to 1, so they share the
+	/// "Door" pool.
+	/// </summary>
+	private int getPoolManagerIndex(int index)
+	{
+		GameManagerBuildBox.Obstacles obstacles = (GameManagerBuildBox.Obstacles)index;
+		if ((int)obstacles >= 0 && (int)obstacles <= 10)
+		{
+			return 1;
+		}
+		if ((int)obstacles > 10 && (int)obstacles <= 13)
+		{
+			return 5;
+		}
+		if ((int)obstacles > 13 && (int)obstacles <= 14)
+		{
+			return 6;
+		}
+		if ((int)obstacles > 14 && (int)obstacles <= 23)
+		{
+			return 7;
+		}
+		switch (obstacles)
+		{
+		case GameManagerBuildBox.Obstacles.M_DRILL:
+			return 8;
+		case GameManagerBuildBox.Obstacles.M_DOOR:
+			return 2;
+		case GameManagerBuildBox.Obstacles.M_FAN:
+			return 3;
+		case GameManagerBuildBox.Obstacles.M_NET:
+			return 4;
+		case GameManagerBuildBox.Obstacles.M_FINISH:
+			return 6;
+		case GameManagerBuildBox.Obstacles.M_RING:
+			return 9;
+		case GameManagerBuildBox.Obstacles.M_STRIPS:
+			return 10;
+		case GameManagerBuildBox.Obstacles.M_CUBES:
+			return 11;
+		case GameManagerBuildBox.Obstacles.M_GEMS:
+			return 12;
+		default:
+			return index;
+		}
+	}
+
+	private void addCoin(int directionSkip)
+	{
+		System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
+		for (int i = 0; i < 4; i++)
+		{
+			if (i != directionSkip)
+			{
+				list.Add(i);
+			}
+		}
+		// Three entries remain after skipping one of four directions, so Range(0, 3) covers every
+		// one, provided directionSkip is 0 to 3.
+		int index = list[Random.Range(0, 3)];
+		GameObject obstacle = poolManagerScript.getObstacle(0);
+		obstacle.transform.position = base.transform.position;
+		obstacle.transform.rotation = base.transform.rotation;
+		obstacle.transform.parent = base.gameObject.transform;
+	}
+
+	private void OnTriggerEnter(Collider collision1)
+	{
+		// Once the mission is completed, slots are no longer refilled or moved to the end.
+		if (collision1.gameObject.tag == "GarbageCollector" && gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_MISSION_COMPLETED)
+		{
+			setObstacle();
+			obstacleController.resetObstacleInLast(base.gameObject);
+		}
+	}
+
+	public void hideAllChildren()
+	{
+		for (int i = 0; i < obstaclesChilds.Count; i++)
+		{
+			GameObject gameObject = obstaclesChilds[i];
+			gameObject.SetActive(value: false);
+			gameObject.transform.parent = poolMangerObj.transform;
+			// poolManagerIndex is from the last setObstacle, which is the type these children were
+			// taken as.
+			poolManagerScript.saveGameObject(gameObject, poolManagerIndex);
+		}
+		obstaclesChilds.Clear();
+	}
+
+	private void DeleteAllChildren(GameObject parentGO)
+	{
+		foreach (Transform item in parentGO.transform)
+		{
+			Object.Destroy(item.gameObject);
+		}
+	}
+}

@@ -1,0 +1,272 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Pools obstacles in 12 lists, one per prefab type. Callers pass 1-based indices.
+/// </summary>
+public class ObstaclePoolManager : MonoBehaviour
+{
+	private Transform parent;
+
+	private List<List<GameObject>> obstacles = new List<List<GameObject>>();
+
+	private int numberOfTotalObstacle = 12;
+
+	private void Start()
+	{
+		addObstacles();
+	}
+
+	private void Update()
+	{
+	}
+
+	private void Awake()
+	{
+		parent = base.transform;
+		// Every list starts with the same empty placeholder, so types with no preloaded instances
+		// still have a list until addObstacleOfIndexAndNum replaces it.
+		GameObject item = new GameObject();
+		for (int i = 0; i < numberOfTotalObstacle; i++)
+		{
+			List<GameObject> list = new List<GameObject>();
+			list.Add(item);
+			obstacles.Add(list);
+		}
+		int[] obstacleCounts = getObstacleCounts();
+		for (int j = 0; j < numberOfTotalObstacle; j++)
+		{
+			int num = obstacleCounts[j];
+			if (num > 0)
+			{
+				// Preloading is capped at 6 per type; getObstacle creates more on demand.
+				if (num > 6)
+				{
+					num = 6;
+				}
+				addObstacleOfIndexAndNum(j, num);
+			}
+		}
+	}
+
+	private int[] getObstacleCounts()
+	{
+		if ((int)PellalioGameState.Instance.getGameMode() == 0)
+		{
+			return new int[12]
+			{
+				6,
+				0,
+				0,
+				0,
+				6,
+				0,
+				0,
+				0,
+				0,
+				0,
+				0,
+				0
+			};
+		}
+		// In mission mode, each obstacle is counted once per repeat plus one. Example: 3 obstacles
+		// with numTotalRepeat 2 gives 9. Slot 5, the finish, always starts at 1.
+		PellalioMission currentMisssion = PellalioGameState.Instance.getCurrentMisssion();
+		int[] array = new int[12]
+		{
+			0,
+			0,
+			0,
+			0,
+			0,
+			1,
+			0,
+			0,
+			0,
+			0,
+			0,
+			0
+		};
+		for (int i = 0; i < currentMisssion.missionObstacles.Count; i++)
+		{
+			int poolManagerIndex = getPoolManagerIndex((int)currentMisssion.missionObstacles[i].obstacle);
+			int num = array[poolManagerIndex - 1];
+			array[poolManagerIndex - 1] = num + currentMisssion.missionObstacles[i].numObstacles * (currentMisssion.numTotalRepeat + 1);
+		}
+		return array;
+	}
+
+	public void addObstacles()
+	{
+	}
+
+	private void addObstacleOfIndexAndNum(int index, int count)
+	{
+		List<GameObject> list = new List<GameObject>();
+		GameObject obstaclePrefab = getObstaclePrefab(index);
+		for (int i = 0; i < count; i++)
+		{
+			GameObject gameObject = Object.Instantiate(obstaclePrefab);
+			gameObject.transform.parent = parent;
+			gameObject.SetActive(value: false);
+			list.Add(gameObject);
+		}
+		obstacles[index] = list;
+	}
+
+	public GameObject getObstacle(int index)
+	{
+		// Converts the 1-based index to a list position.
+		index--;
+		List<GameObject> list = new List<GameObject>();
+		if (index < obstacles.Count)
+		{
+			list = obstacles[index];
+		}
+		else
+		{
+			obstacles[index] = list;
+		}
+		// Destroyed entries are removed while looping; the entry after a removal is skipped until
+		// the next call.
+		for (int i = 0; i < list.Count; i++)
+		{
+			GameObject gameObject = list[i];
+			if (gameObject == null)
+			{
+				list.Remove(gameObject);
+			}
+			else if (!gameObject.activeSelf)
+			{
+				gameObject.SetActive(value: true);
+				gameObject.transform.parent = parent;
+				return gameObject;
+			}
+		}
+		// When nothing is free, a new instance is made and kept in the pool.
+		GameObject obstaclePrefab = getObstaclePrefab(index);
+		GameObject gameObject2 = Object.Instantiate(obstaclePrefab);
+		gameObject2.SetActive(value: true);
+		gameObject2.transform.parent = parent;
+		list.Add(gameObject2);
+		return gameObject2;
+	}
+
+	public void saveGameObject(GameObject gameObject)
+	{
+		List<GameObject> list = new List<GameObject>();
+		list = obstacles[0];
+		if (!list.Contains(gameObject))
+		{
+			list.Add(gameObject);
+		}
+		Debug.Log("obstaclesType 0 = " + list.Count);
+	}
+
+	/// <summary>
+	/// index is 1-based like getObstacle. Objects already in the list are not added again.
+	/// </summary>
+	public void saveGameObject(GameObject gameObject, int index)
+	{
+		List<GameObject> list = new List<GameObject>();
+		list = obstacles[index - 1];
+		if (!list.Contains(gameObject))
+		{
+			list.Add(gameObject);
+		}
+		Debug.Log("obstaclesType = " + list.Count);
+	}
+
+	/// <summary>
+	/// Matches ObstacleBuildBox's mapping, except that M_GEMS maps to 11 here instead of 12.
+	/// </summary>
+	private int getPoolManagerIndex(int index)
+	{
+		GameManagerBuildBox.Obstacles obstacles = (GameManagerBuildBox.Obstacles)index;
+		if ((int)obstacles >= 0 && (int)obstacles <= 10)
+		{
+			return 1;
+		}
+		if ((int)obstacles > 10 && (int)obstacles <= 13)
+		{
+			return 5;
+		}
+		if ((int)obstacles > 13 && (int)obstacles <= 14)
+		{
+			return 6;
+		}
+		if ((int)obstacles > 14 && (int)obstacles <= 23)
+		{
+			return 7;
+		}
+		switch (obstacles)
+		{
+		case GameManagerBuildBox.Obstacles.M_DRILL:
+			return 8;
+		case GameManagerBuildBox.Obstacles.M_DOOR:
+			return 2;
+		case GameManagerBuildBox.Obstacles.M_FAN:
+			return 3;
+		case GameManagerBuildBox.Obstacles.M_NET:
+			return 4;
+		case GameManagerBuildBox.Obstacles.M_FINISH:
+			return 6;
+		case GameManagerBuildBox.Obstacles.M_RING:
+			return 9;
+		case GameManagerBuildBox.Obstacles.M_STRIPS:
+			return 10;
+		case GameManagerBuildBox.Obstacles.M_CUBES:
+			return 11;
+		case GameManagerBuildBox.Obstacles.M_GEMS:
+			return 11;
+		default:
+			return index;
+		}
+	}
+
+	private GameObject getObstaclePrefab(int index)
+	{
+		string text = string.Empty;
+		switch (index)
+		{
+		case 0:
+			text = "CircularLongCubesWithCoin";
+			break;
+		case 1:
+			text = "Door";
+			break;
+		case 2:
+			text = "CircularFans";
+			break;
+		case 3:
+			text = "Net";
+			break;
+		case 4:
+			text = "CShapeCheck";
+			break;
+		case 5:
+			text = "Finished";
+			break;
+		case 6:
+			text = "CircularSpikesOrdered";
+			break;
+		case 7:
+			text = "Drill";
+			break;
+		case 8:
+			text = "Ring";
+			break;
+		case 9:
+			text = "Strips";
+			break;
+		case 10:
+			text = "MissionLongCubes";
+			break;
+		case 11:
+			text = "MissionGems";
+			break;
+		}
+		string path = "ObstaclePrefabs/" + text;
+		return Resources.Load(path) as GameObject;
+	}
+}
