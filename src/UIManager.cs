@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using EasyMobile;
 using DG.Tweening;
 using Facebook.Unity;
 
@@ -415,7 +414,7 @@ public class UIManager : MonoBehaviour
             textMissionHeading.enabled = true;
             string heading = "STORY";
             int num = PellalioGameState.Instance.getMissionNum();
-            if (PellalioGameState.Instance.getMissionType() == PellalioGameState.MissionType.ARCADE)
+            if (PellalioGameState.Instance.getMissionType() == PellalioGameState.MissionTypes.ARCADE)
             {
                 heading = "ARCADE";
                 // Arcade mission numbers are offset by 15 per difficulty step. Mission 3 at

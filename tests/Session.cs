@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	/// <summary>
+	/// A fresh launch of the game in the start program, with what it prints captured.
+	/// </summary>
+	public sealed class Session : IDisposable
+	{
+		readonly StringWriter output = new StringWriter();
+		readonly TextWriter console;
+
+		public Session(string scene = "RootScene", params string[] prefs)
+		{
+			console = Console.Out;
+			Console.SetOut(output);
+			freshLaunch();
+			Host.Program.start(scene);
+			foreach (string pref in prefs)
+			{
+				Host.Commands.execute("prefs " + pref);
+			}
+		}
+
+		/// <summary>
+		/// Runs commands and returns what they printed.
+		/// </summary>
+		public string run(params string[] commands)
+		{
+			int from = output.GetStringBuilder().Length;
+			foreach (string command in commands)
+			{
+				Host.Commands.execute(command);
+			}
+			return output.ToString().Substring(from);
+		}
+
+		public T find<T>(string path)
+		{
+			return Host.Commands.find(path).GetComponent<T>();
+		}
+
+		public void Dispose()
+		{
+			Console.SetOut(console);
+			Assert.DoesNotContain("error:", output.ToString());
+		}
+
+		/// <summary>
+		/// What a new launch of the app starts with: no live objects, nothing stored, and the static
+		/// counters the game keeps only for one launch back at their first values.
+		/// </summary>
+		public static void freshLaunch()
+		{
+			Engine.reset();
+			setStatic(typeof(LevelBoosterController), "currentLevel", -1);
+			setStatic(typeof(CurrencyMultiController), "gameCount", 0);
+			setStatic(typeof(PellalioGameState), "instance", null);
+			foreach (string counter in new string[] { "roundNum", "wheelSpinnedNum", "lastGem", "lastScore", "lastScoreWithoutGem", "lastSecondChanceScore" })
+			{
+				setStatic(typeof(ChallengeCompletedController), counter, 0);
+			}
+		}
+
+		static void setStatic(Type type, string name, object value)
+		{
+			type.GetField(name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(null, value);
+		}
+	}
+}
