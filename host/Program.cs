@@ -78,16 +78,16 @@ namespace Host
 				break;
 			case "call":
 				call(words);
-				Engine.step();
+				frame();
 				break;
 			case "enter":
 			case "exit":
 				touch(find(argument(words, 1)), find(argument(words, 2)), words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit");
-				Engine.step();
+				frame();
 				break;
 			case "swipe":
 				EasyTouch.raiseSwipe(float.Parse(argument(words, 1), CultureInfo.InvariantCulture));
-				Engine.step();
+				frame();
 				break;
 			case "ads":
 				VoodooSauce.rewardedVideo = argument(words, 1) == "watch" ? VoodooSauce.RewardedVideo.Watched : argument(words, 1) == "close" ? VoodooSauce.RewardedVideo.Closed : VoodooSauce.RewardedVideo.None;
@@ -133,6 +133,20 @@ namespace Host
 				throw new HostException("unknown command " + words[0]);
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// Runs the frame that follows a command, and when that frame loaded a scene, the new scene's
+		/// first frame too.
+		/// </summary>
+		static void frame()
+		{
+			int loads = Engine.loadCount;
+			Engine.step();
+			if (Engine.loadCount != loads)
+			{
+				Engine.step();
+			}
 		}
 
 		static string argument(string[] words, int index)
@@ -203,12 +217,13 @@ namespace Host
 				throw new HostException(gameObject.name + " is not a button");
 			}
 			selectable.press(true);
-			Engine.step();
+			frame();
 			selectable.press(false);
 			Button button = selectable as Button;
 			if (button != null && button.enabled && button.gameObject.activeInHierarchy)
 			{
 				button.onClick.Invoke();
+				frame();
 			}
 		}
 

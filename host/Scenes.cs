@@ -331,6 +331,10 @@ namespace Host
 			shopManager.progressBar.AddComponent<EnergyBar>();
 			shopManager.popUp.SetActive(false);
 			ballPopUp(shopManager.popUp);
+			foreach (GameObject button in new GameObject[] { shopManager.btnOkBig, shopManager.btnOkSmall, shopManager.btnWatchVideo, shopManager.btnCurrencyActive, shopManager.btnCurrencyInActive })
+			{
+				button.transform.parent = shopManager.popUp.transform;
+			}
 			add<Text>("Price", shopManager.btnCurrencyActive);
 			add<Text>("Price", shopManager.btnCurrencyInActive);
 			tab(shopManager.btnBalls, shopManager.scrollBalls, new GameObject[] { shopManager.scrollTube, shopManager.scrollMissionBalls }, shopManager.btnBallsClicked);
@@ -374,9 +378,11 @@ namespace Host
 		static void gridMissionsLayout2()
 		{
 			managers();
+			// The scrolls come first, so that they fill before the screen starts.
+			GameObject scrolls = make("Scrolls");
+			GameObject arcade = missionScroll(scrolls, "ArcadeScroll", UserDefaultsHandler.MissionTotalNumber * 3);
+			GameObject story = missionScroll(scrolls, "StoryScroll", UserDefaultsHandler.StoryMissionTotalNumber);
 			GameObject missions = make("Missions");
-			GameObject arcade = missionScroll(missions, "ArcadeScroll", UserDefaultsHandler.MissionTotalNumber * 3);
-			GameObject story = missionScroll(missions, "StoryScroll", UserDefaultsHandler.StoryMissionTotalNumber);
 			PellalioGridMissionsLayout2Manager manager = fill(missions.AddComponent<PellalioGridMissionsLayout2Manager>());
 			manager.progressBar.AddComponent<EnergyBar>();
 			tab(manager.btnEasy, arcade, new GameObject[] { story }, () => manager.setMissionsUi("ArcadeScroll"));

@@ -13,13 +13,13 @@ namespace Tests
 	/// </summary>
 	public sealed class Session : IDisposable
 	{
-		readonly StringWriter output = new StringWriter();
+		readonly StringWriter writer = new StringWriter();
 		readonly TextWriter console;
 
 		public Session(string scene = "RootScene", params string[] prefs)
 		{
 			console = Console.Out;
-			Console.SetOut(output);
+			Console.SetOut(writer);
 			freshLaunch();
 			Host.Program.start(scene);
 			foreach (string pref in prefs)
@@ -33,12 +33,17 @@ namespace Tests
 		/// </summary>
 		public string run(params string[] commands)
 		{
-			int from = output.GetStringBuilder().Length;
+			int from = writer.GetStringBuilder().Length;
 			foreach (string command in commands)
 			{
 				Host.Commands.execute(command);
 			}
-			return output.ToString().Substring(from);
+			return writer.ToString().Substring(from);
+		}
+
+		public string output
+		{
+			get { return this.writer.ToString(); }
 		}
 
 		public T find<T>(string path)
@@ -46,10 +51,15 @@ namespace Tests
 			return Host.Commands.find(path).GetComponent<T>();
 		}
 
+		public bool isActive(string path)
+		{
+			return Host.Commands.find(path).activeInHierarchy;
+		}
+
 		public void Dispose()
 		{
 			Console.SetOut(console);
-			Assert.DoesNotContain("error:", output.ToString());
+			Assert.DoesNotContain("error:", writer.ToString());
 		}
 
 		/// <summary>

@@ -30,6 +30,11 @@ namespace UnityEngine
 		public static string sceneName { get; private set; }
 
 		/// <summary>
+		/// How many scenes have been loaded since the process started.
+		/// </summary>
+		public static int loadCount { get; private set; }
+
+		/// <summary>
 		/// Labels drawn with GUI.Label in the last frame.
 		/// </summary>
 		public static IList<string> labels
@@ -109,6 +114,7 @@ namespace UnityEngine
 				return;
 			}
 			print("scene: " + name);
+			loadCount++;
 			foreach (GameObject gameObject in live.ToArray())
 			{
 				if (gameObject.transform.parent == null && !gameObject.kept && !gameObject.destroyed)
