@@ -28,6 +28,7 @@ public class ParentObstacleController : MonoBehaviour
 		{
 			cShapeController.obstacleIndex = obstacle;
 			cShapeController.setShapeOut();
+			cShapeController.coin.SetActive(false);
 		}
 		AnimationScript animationScript = GetComponent<AnimationScript>();
 		if (animationScript)
