@@ -67,8 +67,8 @@ namespace Host
 				Engine.step();
 				break;
 			case "wait":
-				float seconds = float.Parse(argument(words, 1), CultureInfo.InvariantCulture);
-				for (float elapsed = 0f; elapsed < seconds - 0.0001f; elapsed += Time.deltaTime)
+				double end = Engine.clock + double.Parse(argument(words, 1), CultureInfo.InvariantCulture);
+				while (Engine.clock < end - 0.000001)
 				{
 					Engine.step();
 				}

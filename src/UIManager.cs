@@ -571,6 +571,7 @@ public class UIManager : MonoBehaviour
                 }
             }
         }
+        updateProgressBar();
 
         if (canShowButtons)
         {
@@ -580,6 +581,13 @@ public class UIManager : MonoBehaviour
             easyOpen(btnReplay);
             easyOpen(btnLike);
             easyOpen(btnShare);
+            checkGiftBtn();
+            checkLevelBooster();
+            checkRandomCharacter();
+            if (CurrencyMultiController.Instance.CanCurrencyMultiNow())
+            {
+                checkCurrencyMulti();
+            }
 
             StartCoroutine(SaveScreenshot());
         }
@@ -1033,6 +1041,7 @@ public class UIManager : MonoBehaviour
         // run starts from an empty bar.
         UserDefaultsHandler.saveProgressBarPercentage(0);
         progressBar.GetComponent<EnergyBar>().valueCurrent = currentProgressBarValue; // levelup now
+        LevelCompleted();
     }
 
     // Progress Bar COntroller

@@ -10,25 +10,6 @@ namespace Tests
 	/// </summary>
 	public class RunTests
 	{
-		/// <summary>
-		/// The paths of the obstacles of one kind that the slots hold now, nearest slot first.
-		/// </summary>
-		static List<string> obstacles(string name)
-		{
-			List<string> paths = new List<string>();
-			for (int i = 0; i < 6; i++)
-			{
-				foreach (Transform obstacle in Host.Commands.find("Obstacles/Slot" + i).transform)
-				{
-					if (obstacle.name == name + "(Clone)" && obstacle.gameObject.activeSelf)
-					{
-						paths.Add("Obstacles/Slot" + i + "/" + obstacle.name);
-					}
-				}
-			}
-			return paths;
-		}
-
 		static string passRing(Session session, string ring)
 		{
 			return session.run("enter " + ring + " Player/Front", "exit " + ring + " Player/Center");
@@ -46,7 +27,7 @@ namespace Tests
 			{
 				session.run("load VortexGame", "press UI/btnTapToStart", "press UI/btnTapToStart");
 				Assert.Equal(GameManagerBuildBox.GameState.GAME_PLAY, gameManager(session).gameState);
-				List<string> rings = obstacles("CShapeCheck");
+				List<string> rings = Session.obstacles("CShapeCheck");
 				string passed = passRing(session, rings[0]);
 				Assert.Contains("sound: soundTick", passed);
 				Assert.Contains("haptic: LightImpact", passed);
@@ -54,7 +35,7 @@ namespace Tests
 				Assert.DoesNotContain("soundTick", session.run("exit " + rings[1] + " Player/Center"));
 				Assert.Equal("2", session.find<Text>("UI/textScore").text);
 
-				List<string> cubes = obstacles("CircularLongCubesWithCoin");
+				List<string> cubes = Session.obstacles("CircularLongCubesWithCoin");
 				Assert.Contains("haptic: HeavyImpact", session.run("enter " + cubes[0] + "/CoinHolder/Coin Player"));
 				Assert.False(session.isActive(cubes[0] + "/CoinHolder"));
 				Assert.Equal("1", session.find<Text>("UI/imgCurrency/textCurrency").text);
@@ -90,8 +71,8 @@ namespace Tests
 			using (Session session = new Session())
 			{
 				session.run("load VortexGame", "press UI/btnTapToStart");
-				passRing(session, obstacles("CShapeCheck")[0]);
-				session.run("enter " + obstacles("CircularLongCubesWithCoin")[0] + "/Body Player");
+				passRing(session, Session.obstacles("CShapeCheck")[0]);
+				session.run("enter " + Session.obstacles("CircularLongCubesWithCoin")[0] + "/Body Player");
 				Assert.True(session.isActive("UI/btnOneMoreLifeBackground"));
 				Assert.Equal("5", session.find<Text>("UI/btnOneMoreLifeBackground/btnOneMoreLife/textOneMoreLife").text);
 				string revived = session.run("call UI UIManager.clickOneMoreLife");
@@ -99,10 +80,10 @@ namespace Tests
 				Assert.Contains("scene: VortexGame", revived);
 				Assert.Contains("log: run started", revived);
 				Assert.Equal("1", session.find<Text>("UI/textScore").text);
-				passRing(session, obstacles("CShapeCheck")[0]);
+				passRing(session, Session.obstacles("CShapeCheck")[0]);
 				Assert.Equal(2, gameManager(session).FastScore);
 				Assert.Equal(1, gameManager(session).SecondChanceScore);
-				session.run("enter " + obstacles("CircularLongCubesWithCoin")[0] + "/Body Player");
+				session.run("enter " + Session.obstacles("CircularLongCubesWithCoin")[0] + "/Body Player");
 				Assert.False(session.isActive("UI/btnOneMoreLifeBackground"));
 				session.run("wait 1.5");
 				Assert.Equal("2", session.find<Text>("UI/textGameOverScore").text);
@@ -115,7 +96,7 @@ namespace Tests
 			using (Session session = new Session())
 			{
 				session.run("load VortexGame", "press UI/btnTapToStart");
-				session.run("enter " + obstacles("CircularLongCubesWithCoin")[0] + "/Body Player");
+				session.run("enter " + Session.obstacles("CircularLongCubesWithCoin")[0] + "/Body Player");
 				string closed = session.run("ads close", "call UI UIManager.clickOneMoreLife");
 				Assert.Contains("voodoo: rewarded video closed early", closed);
 				Assert.DoesNotContain("scene: VortexGame", closed);
@@ -124,7 +105,7 @@ namespace Tests
 				Assert.Equal(1, UserDefaultsHandler.getRoundsPlayed());
 
 				session.run("call UI UIManager.clickReplay", "press UI/btnTapToStart");
-				session.run("enter " + obstacles("CircularLongCubesWithCoin")[0] + "/Body Player");
+				session.run("enter " + Session.obstacles("CircularLongCubesWithCoin")[0] + "/Body Player");
 				Assert.True(session.isActive("UI/btnOneMoreLifeBackground"));
 				Assert.False(session.find<Text>("UI/textGameOverScore").enabled);
 				session.run("wait 7");
@@ -169,17 +150,17 @@ namespace Tests
 			{
 				session.run("load VortexGame", "press UI/btnTapToStart");
 				gameManager(session).powerUpChance = 1;
-				session.run("enter " + obstacles("CShapeCheck")[0] + " Player/Front");
+				session.run("enter " + Session.obstacles("CShapeCheck")[0] + " Player/Front");
 				Assert.True(session.isActive("PowerUp"));
 				Assert.Contains("power up taken by player", session.run("enter PowerUp/Pickup Player"));
 				Assert.False(session.isActive("PowerUp"));
-				string cube = obstacles("CircularLongCubesWithCoin")[0];
+				string cube = Session.obstacles("CircularLongCubesWithCoin")[0];
 				Assert.Contains("log: obstacle broken", session.run("enter " + cube + "/Body Player"));
 				Assert.False(session.isActive(cube + "/Body"));
 				Assert.True(session.isActive("Player"));
 				Assert.Equal(GameManagerBuildBox.GameState.GAME_PLAY, gameManager(session).gameState);
 				Assert.Contains("power up over", session.run("wait 5"));
-				session.run("ads none", "enter " + obstacles("CircularLongCubesWithCoin")[1] + "/Body Player");
+				session.run("ads none", "enter " + Session.obstacles("CircularLongCubesWithCoin")[1] + "/Body Player");
 				Assert.Equal(GameManagerBuildBox.GameState.GAME_OVER, gameManager(session).gameState);
 			}
 		}
@@ -193,14 +174,14 @@ namespace Tests
 				Assert.True(session.isActive("UI/ProgressBarScoreMulti"));
 				EnergyBar meter = session.find<EnergyBar>("UI/ProgressBarScoreMulti");
 				gameManager(session).scoreMultiMeterMax = 2;
-				List<string> rings = obstacles("CShapeCheck");
+				List<string> rings = Session.obstacles("CShapeCheck");
 				passRing(session, rings[0]);
 				Assert.Equal(1, meter.valueCurrent);
 				passRing(session, rings[1]);
 				Assert.Equal(meter.valueMax, meter.valueCurrent);
 				Assert.Equal("2", session.find<Text>("UI/ProgressBarScoreMulti/textScoreMultiLevel").text);
 				session.run("enter " + rings[0].Substring(0, rings[0].LastIndexOf('/')) + " GarbageCollector");
-				passRing(session, obstacles("CShapeCheck")[0]);
+				passRing(session, Session.obstacles("CShapeCheck")[0]);
 				Assert.Equal(new int[] { 1, 2 }, new int[] { meter.valueCurrent, meter.valueMax });
 				Assert.Equal(3, gameManager(session).ABtest9MeterScore);
 			}

@@ -51,6 +51,25 @@ namespace Tests
 			return Host.Commands.find(path).GetComponent<T>();
 		}
 
+		/// <summary>
+		/// The paths of the obstacles of one kind that the slots hold now, nearest slot first.
+		/// </summary>
+		public static System.Collections.Generic.List<string> obstacles(string name)
+		{
+			System.Collections.Generic.List<string> paths = new System.Collections.Generic.List<string>();
+			for (int i = 0; i < 6; i++)
+			{
+				foreach (Transform obstacle in Host.Commands.find("Obstacles/Slot" + i).transform)
+				{
+					if (obstacle.name == name + "(Clone)" && obstacle.gameObject.activeSelf)
+					{
+						paths.Add("Obstacles/Slot" + i + "/" + obstacle.name);
+					}
+				}
+			}
+			return paths;
+		}
+
 		public bool isActive(string path)
 		{
 			return Host.Commands.find(path).activeInHierarchy;

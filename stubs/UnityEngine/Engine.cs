@@ -14,7 +14,7 @@ namespace UnityEngine
 			public MonoBehaviour target;
 			public string method;
 			public IEnumerator routine;
-			public float due;
+			public double due;
 			public int frame;
 		}
 
@@ -28,6 +28,11 @@ namespace UnityEngine
 		internal static List<string> guiLabels = new List<string>();
 
 		public static string sceneName { get; private set; }
+
+		/// <summary>
+		/// Seconds since the start, kept in double so that long waits do not drift.
+		/// </summary>
+		public static double clock { get; private set; }
 
 		/// <summary>
 		/// How many scenes have been loaded since the process started.
@@ -100,6 +105,7 @@ namespace UnityEngine
 			coroutines.Clear();
 			pendingScene = null;
 			PlayerPrefs.DeleteAll();
+			clock = 0.0;
 			Time.time = 0f;
 			Time.frameCount = 0;
 			Application.targetFrameRate = -1;
@@ -149,8 +155,10 @@ namespace UnityEngine
 		/// </summary>
 		public static void step()
 		{
-			Time.deltaTime = 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30);
-			Time.time += Time.deltaTime;
+			double frameTime = 1.0 / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30);
+			clock += frameTime;
+			Time.deltaTime = (float)frameTime;
+			Time.time = (float)clock;
 			Time.frameCount++;
 			GameObject[] snapshot = live.ToArray();
 			foreach (GameObject gameObject in snapshot)
@@ -167,7 +175,7 @@ namespace UnityEngine
 			sendToEnabled(snapshot, "Update");
 			foreach (Pending pending in invokes.ToArray())
 			{
-				if (pending.due <= Time.time + 0.0001f)
+				if (pending.due <= clock + 0.000001)
 				{
 					invokes.Remove(pending);
 					if (pending.target)
@@ -182,7 +190,7 @@ namespace UnityEngine
 				{
 					coroutines.Remove(pending);
 				}
-				else if (pending.frame < Time.frameCount && pending.due <= Time.time + 0.0001f)
+				else if (pending.frame < Time.frameCount && pending.due <= clock + 0.000001)
 				{
 					resume(pending);
 				}
@@ -364,7 +372,7 @@ namespace UnityEngine
 
 		internal static void invoke(MonoBehaviour target, string method, float delay)
 		{
-			invokes.Add(new Pending { target = target, method = method, due = Time.time + delay });
+			invokes.Add(new Pending { target = target, method = method, due = clock + delay });
 		}
 
 		internal static Coroutine startCoroutine(MonoBehaviour target, IEnumerator routine)
@@ -390,7 +398,7 @@ namespace UnityEngine
 			if (more)
 			{
 				WaitForSeconds wait = pending.routine.Current as WaitForSeconds;
-				pending.due = wait == null ? 0f : Time.time + wait.seconds;
+				pending.due = wait == null ? 0.0 : clock + wait.seconds;
 				pending.frame = Time.frameCount;
 				coroutines.Add(pending);
 			}
