@@ -65,13 +65,13 @@ public class ObstacleBuildBox : MonoBehaviour
 			obstacle.transform.parent = base.gameObject.transform;
 			GameManagerBuildBox.Obstacles obstacles = (GameManagerBuildBox.Obstacles)obstacleNumber;
 			GameManagerBuildBox.ObstaclesState obstacleMovingState = gameManagerScript.getObstacleMovingState();
-			// Up to 23 only the moving state is used; 24 to 31 also take mission category,
-			// difficulty and direction. Number 32 is placed without either setup call.
+			// Up to 23 only the moving state is used; the mission obstacles, 24 to 32, also take
+			// mission category, difficulty and direction.
 			if ((int)obstacles <= 23)
 			{
 				obstacle.GetComponent<ParentObstacleController>().setObstacleWithMovingState(obstacles, obstacleMovingState);
 			}
-			else if ((int)obstacles <= 31)
+			else if ((int)obstacles <= 32)
 			{
 				MissionGenericController.MissionCategories obstacleCategory = gameManagerScript.getObstacleCategory();
 				MissionGenericController.MissionDifficulty obstacleDifficulty = gameManagerScript.getObstacleDifficulty();
