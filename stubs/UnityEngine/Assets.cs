@@ -38,10 +38,6 @@ namespace UnityEngine
 	{
 		public string text { get; private set; }
 
-		public TextAsset()
-		{
-		}
-
 		public TextAsset(string text)
 		{
 			this.text = text;

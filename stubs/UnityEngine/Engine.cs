@@ -27,8 +27,6 @@ namespace UnityEngine
 		static int building;
 		internal static List<string> guiLabels = new List<string>();
 
-		public static string sceneName { get; private set; }
-
 		/// <summary>
 		/// Seconds since the start, kept in double so that long waits do not drift.
 		/// </summary>
@@ -128,7 +126,6 @@ namespace UnityEngine
 					destroy(gameObject);
 				}
 			}
-			sceneName = name;
 			building++;
 			try
 			{
@@ -223,7 +220,7 @@ namespace UnityEngine
 		/// Calls a message by name on a component, as the engine does; an exception is printed and
 		/// the frame goes on.
 		/// </summary>
-		public static bool send(Component component, string message, params object[] args)
+		internal static bool send(Component component, string message, params object[] args)
 		{
 			Type type = component.GetType();
 			string key = type.FullName + "." + message + "/" + args.Length;

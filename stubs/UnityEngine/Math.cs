@@ -21,11 +21,6 @@ namespace UnityEngine
 		{
 			return new Vector3(v.x, v.y, 0f);
 		}
-
-		public override string ToString()
-		{
-			return "(" + x + ", " + y + ")";
-		}
 	}
 
 	public struct Vector3
@@ -37,11 +32,6 @@ namespace UnityEngine
 			this.x = x;
 			this.y = y;
 			this.z = z;
-		}
-
-		public static Vector3 zero
-		{
-			get { return new Vector3(0f, 0f, 0f); }
 		}
 
 		public static Vector3 one
@@ -78,11 +68,6 @@ namespace UnityEngine
 				return target;
 			}
 			return current + delta * (maxDistanceDelta / distance);
-		}
-
-		public override string ToString()
-		{
-			return "(" + x + ", " + y + ", " + z + ")";
 		}
 	}
 
@@ -137,11 +122,6 @@ namespace UnityEngine
 		public static Color green { get { return new Color(0f, 1f, 0f); } }
 		public static Color black { get { return new Color(0f, 0f, 0f); } }
 		public static Color white { get { return new Color(1f, 1f, 1f); } }
-
-		public override string ToString()
-		{
-			return string.Format("RGBA({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000})", r, g, b, a);
-		}
 	}
 
 	public struct Color32

@@ -228,20 +228,9 @@ namespace UnityEngine
 			set { gameObject.name = value; }
 		}
 
-		public string tag
-		{
-			get { return gameObject.tag; }
-			set { gameObject.tag = value; }
-		}
-
 		public T GetComponent<T>()
 		{
 			return gameObject.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
 		}
 
 		public T GetComponentInChildren<T>()
