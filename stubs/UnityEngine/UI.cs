@@ -1,5 +1,6 @@
-// Stand-in for the game engine's UI (UnityEngine.UI, UnityEngine.EventSystems, UnityEngine.Events):
-// Text, Image and Button hold their values; the host presses buttons and reads texts.
+// Stand-in for the game engine's UI (UnityEngine.UI, UnityEngine.EventSystems, UnityEngine.Events)
+// and its purchasing enums (UnityEngine.Purchasing): Text, Image and Button hold their values; the
+// host presses buttons and reads texts.
 using System;
 using System.Collections.Generic;
 
