@@ -51,7 +51,7 @@ namespace Host
 			{
 				return run(words);
 			}
-			catch (HostException e)
+			catch (Exception e) when (e is HostException || e is FormatException)
 			{
 				Engine.print("host: " + e.Message);
 				return true;
@@ -97,6 +97,17 @@ namespace Host
 				break;
 			case "show":
 				show();
+				break;
+			case "pause":
+				bool pauseStatus = bool.Parse(argument(words, 1));
+				foreach (GameObject gameObject in new List<GameObject>(Engine.objects))
+				{
+					if (gameObject.activeInHierarchy)
+					{
+						Engine.sendToObject(gameObject, "OnApplicationPause", pauseStatus);
+					}
+				}
+				frame();
 				break;
 			case "tree":
 				if (words.Length > 1)
@@ -317,6 +328,11 @@ namespace Host
 				if (text != null && text.enabled && gameObject.activeInHierarchy)
 				{
 					Engine.print(pathOf(gameObject.transform) + ": " + text.text);
+				}
+				EnergyBar bar = gameObject.GetComponent<EnergyBar>();
+				if (bar != null && bar.enabled && gameObject.activeInHierarchy)
+				{
+					Engine.print(pathOf(gameObject.transform) + ": " + bar.valueCurrent + "/" + bar.valueMax);
 				}
 			}
 			foreach (string label in Engine.labels)

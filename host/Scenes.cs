@@ -263,6 +263,8 @@ namespace Host
 			}
 			uiManager.progressBar.AddComponent<EnergyBar>();
 			uiManager.ProgressBarScoreMulti.AddComponent<EnergyBar>();
+			uiManager.btnSettingContainer.AddComponent<EMOpenCloseMotion>();
+			uiManager.btnGameModeContainer.AddComponent<EMOpenCloseMotion>();
 			Dictionary<GameObject, Component[]> containers = new Dictionary<GameObject, Component[]>
 			{
 				{ uiManager.btnOneMoreLifeBackground, new Component[] { uiManager.btnOneMoreLife.transform } },

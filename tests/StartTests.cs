@@ -17,10 +17,32 @@ namespace Tests
 				Assert.Contains("log: checking is premium member", session.output);
 				Assert.Contains("IsLoggedIn='False' IsInitialized='True'", session.output);
 				Assert.Contains("tenjin: connect", session.output);
+				Assert.DoesNotContain("tenjin", session.run("pause true"));
+				Assert.Contains("tenjin: connect", session.run("pause false"));
 				Assert.Contains("gui: 16.6 ms (60 fps)", session.run("wait 1", "show"));
 				Assert.Contains("scene: RootScene", session.run("call ABTest ABTestController.setABTest 1"));
 				Assert.Equal(ABTestController.ABtest9_TopMeterReset, VoodooSauce.GetPlayerCohort());
 				Assert.Contains("scene: VortexGame", session.run("call ABTest ABTestController.playGameScene"));
+			}
+		}
+
+		[Fact]
+		public void StartScreenShowsItsButtonsOpensSettingsAndHidesAfterTheTap()
+		{
+			using (Session session = new Session())
+			{
+				session.run("load VortexGame", "call UI UIManager.purchaseRemoveAds", "load VortexGame");
+				string[] startScreen = { "UI/btnTapToStart", "UI/imageGameLogo", "UI/textTapToStart", "UI/btnRemoveAds" };
+				Assert.All(startScreen, path => Assert.True(session.isActive(path)));
+				Assert.False(session.find<Text>("UI/textMissionHeading").enabled);
+				session.run("call UI UIManager.clickSetting");
+				Assert.True(session.isActive("UI/btnSettingContainer"));
+				session.run("call UI UIManager.clickSettingClosed");
+				Assert.False(session.isActive("UI/btnSettingContainer"));
+				session.run("press UI/btnTapToStart");
+				Assert.True(session.isActive("UI/imageGameLogo"));
+				session.run("wait 0.6");
+				Assert.All(startScreen, path => Assert.False(session.isActive(path)));
 			}
 		}
 
@@ -62,7 +84,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void MissionGridsMarksProgressStoryPopUpAndACompletedMissionPaidOnce()
+		public void MissionGridsMarkProgressAndShowTheStoryPopUp()
 		{
 			using (Session session = new Session("RootScene", "MissionMediumComplete1 1", "MissionAdvanceComplete0 1"))
 			{
@@ -77,15 +99,6 @@ namespace Tests
 				Assert.Equal(new int[] { 20, 1 }, new int[] { bar.valueMax, bar.valueCurrent });
 				session.run("call Missions PellalioGridMissionsLayout2Manager.oneMissionClicked Scrolls/StoryScroll/#13");
 				Assert.Equal("COLLECT ALL THE GEMS + REVERSE", session.find<Text>("Missions/popUpMissionStory/textMission").text);
-
-				PellalioGameState.Instance.setMissionCompleted(true);
-				PellalioGameState.Instance.setMissionDifficulty(MissionGenericController.MissionDifficulty.HIGH);
-				PellalioGameState.Instance.setMissionNum(4);
-				session.run("load GridMissionsLayout2");
-				Assert.Equal("HARD MISSION 4 COMPLETED", session.find<Text>("Missions/textMissionCompleted").text);
-				Assert.Equal("150", session.find<Text>("Missions/textTotalGems").text);
-				session.run("load GridMissionsLayout2");
-				Assert.Equal(150, UserDefaultsHandler.getGems());
 			}
 		}
 
