@@ -110,6 +110,16 @@ public class GameManagerBuildBox : MonoBehaviour
 		}
 	}
 
+	void Update()
+	{
+		// A test game-over ends PELLALIOGameManager's round only; the run stops with it.
+		if (gameState == GameState.GAME_PLAY && pellalioGameManager.gameState == PELLALIOGameManager.GameState.GameOver)
+		{
+			gameState = GameState.GAME_OVER;
+			swipeVortex.stopGame();
+		}
+	}
+
 	/// <summary>
 	/// The tap-to-start button calls this every frame while it is held; only the first call of a
 	/// round starts it.

@@ -178,7 +178,7 @@ public class ObstaclePoolManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Matches ObstacleBuildBox's mapping.
+	/// Matches ObstacleBuildBox's mapping, except that M_GEMS maps to 11 here instead of 12.
 	/// </summary>
 	private int getPoolManagerIndex(int index)
 	{
@@ -218,7 +218,7 @@ public class ObstaclePoolManager : MonoBehaviour
 		case GameManagerBuildBox.Obstacles.M_CUBES:
 			return 11;
 		case GameManagerBuildBox.Obstacles.M_GEMS:
-			return 12;
+			return 11;
 		default:
 			return index;
 		}

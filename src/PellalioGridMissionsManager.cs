@@ -167,6 +167,8 @@ public class PellalioGridMissionsManager : MonoBehaviour {
 			PellalioGameState.Instance.setGameMode (GameManagerBuildBox.GameMode.MISSION);
 			PellalioGameState.Instance.setMissionNum (missionNum);
 			PellalioGameState.Instance.setCanOneMoreLife (true);
+			PellalioGameState.Instance.setMissionType (PellalioGameState.MissionTypes.ARCADE);
+			PellalioGameState.Instance.setMissionPath ();
 			PellalioGameState.Instance.setCurrentMission ();
 			ScenePlayer.sceneBasicGame ();
 		}

@@ -1083,7 +1083,7 @@ public class UIManager : MonoBehaviour
             // 12, the multiplier at 2 and a booster of 3, the bar grows by 72.
             return GameManager.ABtest9MeterScore * ProgressBarMultiplier * UserDefaultsHandler.getLevelBooster();
         }
-        return GameManager.FastScore * ProgressBarMultiplier * UserDefaultsHandler.getLevelBooster();
+        return currentScore * ProgressBarMultiplier * UserDefaultsHandler.getLevelBooster();
     }
 
     public void updateProgressBar()
@@ -1123,6 +1123,7 @@ public class UIManager : MonoBehaviour
                 btnShare.SetActive(false);
                 btnRandomChar.SetActive(false);
                 btnComingSoonChar.SetActive(false);
+                btnLevelBooster.SetActive(false);
                 LevelAnimation();
             }
         }

@@ -65,6 +65,7 @@ namespace Tests
 				Assert.Equal(1, UserDefaultsHandler.getProgressBarLevel());
 				Assert.Equal("2", session.find<Text>("UI/progressBarBG/textLvl").text);
 				Assert.True(session.isActive("UI/btnFortuneWheel"));
+				Assert.False(session.isActive("UI/btnLevelBooster"));
 			}
 		}
 
@@ -87,6 +88,10 @@ namespace Tests
 				session.run("call UI UIManager.clickReplay");
 				playRound(session, 1);
 				Assert.False(session.isActive("UI/btnGift"));
+				PlayerPrefs.SetString(DailyRewardController.LastRewardDay, System.DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"));
+				session.run("call UI UIManager.clickReplay");
+				playRound(session, 1);
+				Assert.True(session.isActive("UI/btnGift"));
 			}
 		}
 
@@ -132,7 +137,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TestGameOversGoThroughTheSameScreen()
+		public void TestGameOversSetAHighScoreGemsOrAFullMeterAndStopTheRun()
 		{
 			using (Session session = new Session("RootScene", "HighScore 7"))
 			{
@@ -141,10 +146,12 @@ namespace Tests
 				int gems = UserDefaultsHandler.getGems();
 				session.run("call UI UIManager.clickReplay", "press UI/btnTapToStart", "call GameManager PELLALIOGameManager.DiamondsGameOver");
 				Assert.Equal(gems + 10000, UserDefaultsHandler.getGems());
-				session.run("call UI UIManager.clickReplay", "press UI/btnTapToStart", "call GameManager PELLALIOGameManager.MeterCompleteGameOver");
-				Assert.Equal("100", session.find<Text>("UI/textGameOverScore").text);
-				session.run("call UI UIManager.clickReplay", "press UI/btnTapToStart", "call GameManager PELLALIOGameManager.testGameOver");
-				Assert.InRange(UserDefaultsHandler.getScore(), 1, 9);
+				string meter = session.run("call UI UIManager.clickReplay", "press UI/btnTapToStart", "call GameManager PELLALIOGameManager.MeterCompleteGameOver", "wait 2.5");
+				Assert.Contains("log: LevelCompleted next level", meter);
+				Assert.Equal("2", session.find<Text>("UI/progressBarBG/textLvl").text);
+				string ring = Session.obstacles("CShapeCheck")[0];
+				session.run("enter " + ring + " Player/Front", "exit " + ring + " Player/Center");
+				Assert.Equal(0, session.find<GameManagerBuildBox>("GameManager").FastScore);
 				session.run("call GameManager PELLALIOGameManager.deleteGameOver");
 				Assert.False(PlayerPrefs.HasKey(UserDefaultsHandler.HighScore));
 			}

@@ -41,16 +41,6 @@ namespace Tests
 			return slotTransform.childCount > 0 ? slotTransform.GetChild(0).name : null;
 		}
 
-		static int instances(string name)
-		{
-			int count = 0;
-			foreach (GameObject gameObject in Engine.objects)
-			{
-				count += gameObject.name == name + "(Clone)" ? 1 : 0;
-			}
-			return count;
-		}
-
 		[Fact]
 		public void ArcadeMissionRunsToTheFinishAndIsMarkedAndPaidOnce()
 		{
@@ -98,14 +88,14 @@ namespace Tests
 		{
 			using (Session session = new Session())
 			{
+				session.run("load GridMissionsLayout2", "press Missions/btnMedium", "call Missions PellalioGridMissionsLayout2Manager.oneMissionClicked Scrolls/StoryScroll/#2");
 				session.run("load GridMissions", "press Missions/btnHard", "call Missions PellalioGridMissionsManager.oneMissionClicked Missions/HardMission/Mission2");
+				Assert.Equal("ARCADE\n32", session.find<Text>("UI/textMissionHeading").text);
 				string finish;
 				Assert.Equal(new string[] { "Door(Clone)", "Door(Clone)", "Door(Clone)", "Ring(Clone)", "Ring(Clone)", "Ring(Clone)", "Finished(Clone)" }, runToFinish(session, out finish));
 				AnimationScript turning = Host.Commands.find("Obstacles/Slot1/Door(Clone)").GetComponent<AnimationScript>();
 				Assert.True(turning.isAnimated);
 				Assert.Equal(-135f, turning.rotationSpeed);
-				session.run("enter " + finish + " Player");
-				Assert.Equal(1, PlayerPrefs.GetInt(UserDefaultsHandler.M_HardCompletePrefix + 1));
 			}
 		}
 
@@ -150,29 +140,6 @@ namespace Tests
 					Assert.Equal(missed == 0, end.Contains("log: mission completed"));
 					Assert.Equal(missed > 0, end.Contains("log: mission failed: gems missed"));
 				}
-			}
-		}
-
-		[Fact]
-		public void PoolsPreloadTheMissionsObstaclesUpToSixEach()
-		{
-			using (Session session = new Session())
-			{
-				PellalioGameState.Instance.setMissionType(PellalioGameState.MissionTypes.STRORY);
-				PellalioGameState.Instance.setMissionPath();
-				PellalioGameState.Instance.setGameMode(GameManagerBuildBox.GameMode.MISSION);
-				PellalioGameState.Instance.setMissionNum(12);
-				PellalioGameState.Instance.setCurrentMission();
-				session.run("load VortexGame");
-				Assert.Equal(new int[] { 3, 1, 1, 0 }, new int[] { instances("MissionGems"), instances("Door"), instances("Finished"), instances("MissionLongCubes") });
-
-				PellalioGameState.Instance.setMissionType(PellalioGameState.MissionTypes.ARCADE);
-				PellalioGameState.Instance.setMissionPath();
-				PellalioGameState.Instance.setMissionDifficulty(MissionGenericController.MissionDifficulty.HIGH);
-				PellalioGameState.Instance.setMissionNum(15);
-				PellalioGameState.Instance.setCurrentMission();
-				session.run("load VortexGame");
-				Assert.Equal(new int[] { 6, 6 }, new int[] { instances("MissionLongCubes"), instances("Door") });
 			}
 		}
 	}

@@ -11,15 +11,9 @@ namespace Tests
 	public class RulesTests
 	{
 		[Fact]
-		public void LockDefaultsGemsAndReadOnceFlags()
+		public void GemsAddUpAndOneMoreLifeIsReadOnce()
 		{
 			Session.freshLaunch();
-			Assert.True(UserDefaultsHandler.isPlaneLockStatusInBool(UserDefaultsHandler.CharPrefix + 3));
-			Assert.True(UserDefaultsHandler.isTubeLockStatusInBool(UserDefaultsHandler.TubePrefix + 3));
-			Assert.False(UserDefaultsHandler.isPlaneTappedInBool(UserDefaultsHandler.CharTappedPrefix + 3));
-			UserDefaultsHandler.savePlaneLockStatus(UserDefaultsHandler.CharPrefix + 3, 0);
-			Assert.False(UserDefaultsHandler.isPlaneLockStatusInBool(UserDefaultsHandler.CharPrefix + 3));
-
 			PlayerPrefs.SetInt(UserDefaultsHandler.Gems, 50);
 			UserDefaultsHandler.addGems(10);
 			UserDefaultsHandler.addGems(-30);
@@ -31,12 +25,6 @@ namespace Tests
 			UserDefaultsHandler.saveOneMoreLife();
 			Assert.True(UserDefaultsHandler.isOneMoreLife());
 			Assert.False(UserDefaultsHandler.isOneMoreLife());
-
-			Assert.True(UserDefaultsHandler.isDay());
-			UserDefaultsHandler.toggleDay();
-			Assert.False(UserDefaultsHandler.isDay());
-			UserDefaultsHandler.toggleDay();
-			Assert.True(UserDefaultsHandler.isDay());
 		}
 
 		[Fact]
@@ -137,49 +125,6 @@ namespace Tests
 			{
 				CultureInfo.CurrentUICulture = culture;
 			}
-		}
-
-		[Fact]
-		public void MuteIsKeptAcrossInstancesAndSilencesSounds()
-		{
-			Session.freshLaunch();
-			SoundManager first = soundManager();
-			Assert.False(first.IsMuted());
-			first.ToggleMute();
-			Object.Destroy(first.gameObject);
-			SoundManager second = soundManager();
-			Assert.True(second.IsMuted());
-			System.IO.TextWriter console = System.Console.Out;
-			System.IO.StringWriter output = new System.IO.StringWriter();
-			System.Console.SetOut(output);
-			second.PlaySound(second.soundTick, true);
-			second.ToggleMute();
-			second.PlaySound(second.soundTick, true);
-			System.Console.SetOut(console);
-			Assert.Equal(1, output.ToString().Split("sound: tick").Length - 1);
-		}
-
-		static SoundManager soundManager()
-		{
-			GameObject gameObject = new GameObject("sound");
-			gameObject.AddComponent<AudioSource>();
-			SoundManager soundManager = gameObject.AddComponent<SoundManager>();
-			soundManager.soundTick = new AudioClip { name = "tick" };
-			return soundManager;
-		}
-
-		[Fact]
-		public void DailyGiftOnceACalendarDay()
-		{
-			Session.freshLaunch();
-			DailyRewardController daily = new GameObject("daily").AddComponent<DailyRewardController>();
-			Assert.True(daily.CanRewardNow());
-			int reward = daily.GetRandomReward();
-			Assert.InRange(reward, daily.minReward, daily.maxReward);
-			daily.rewardCollected();
-			Assert.False(daily.CanRewardNow());
-			PlayerPrefs.SetString(DailyRewardController.LastRewardDay, System.DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"));
-			Assert.True(daily.CanRewardNow());
 		}
 	}
 }

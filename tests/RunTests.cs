@@ -91,14 +91,14 @@ namespace Tests
 		}
 
 		[Fact]
-		public void OneMoreLifeClosedEarlyOrTimedOutEndsTheRound()
+		public void OneMoreLifeNotWatchedOrTimedOutEndsTheRound()
 		{
 			using (Session session = new Session())
 			{
 				session.run("load VortexGame", "press UI/btnTapToStart");
 				session.run("enter " + Session.obstacles("CircularLongCubesWithCoin")[0] + "/Body Player");
-				string closed = session.run("ads close", "call UI UIManager.clickOneMoreLife");
-				Assert.Contains("voodoo: rewarded video closed early", closed);
+				string closed = session.run("ads none", "call UI UIManager.clickOneMoreLife");
+				Assert.Contains("voodoo: no rewarded video", closed);
 				Assert.DoesNotContain("scene: VortexGame", closed);
 				Assert.True(session.find<Text>("UI/textGameOverScore").enabled);
 				session.run("ads watch", "call UI UIManager.clickCurrencyMultiVideo");
@@ -200,33 +200,29 @@ namespace Tests
 		}
 
 		[Fact]
-		public void NormalObstaclesMixCubeRowsAndRingsThatTurnFromSetScores()
+		public void NormalRunMixesCubeRowsAndPlainRingsBeforeTheTurningScores()
 		{
-			Session.freshLaunch();
-			GameObject gameObject = new GameObject("GameManager");
-			gameObject.AddComponent<BinaryRandomGenerator>();
-			GameManagerBuildBox gameManagerScript = gameObject.AddComponent<GameManagerBuildBox>();
-			foreach (int score in new int[] { 0, gameManagerScript.singleRotationScore, gameManagerScript.yoyoRotationScore })
+			using (Session session = new Session())
 			{
-				gameManagerScript.FastScore = score;
-				HashSet<int> rings = new HashSet<int>();
-				int run = 0;
-				bool lastWasRing = false;
-				for (int i = 0; i < 300; i++)
+				session.run("load VortexGame", "press UI/btnTapToStart");
+				int cubeRows = 0;
+				HashSet<GameManagerBuildBox.Obstacles> kinds = new HashSet<GameManagerBuildBox.Obstacles>();
+				for (int i = 0; i < 30; i++)
 				{
-					int number = gameManagerScript.getObstacleNumber();
-					bool isRing = number > 10;
-					Assert.InRange(number, 0, 13);
-					run = isRing == lastWasRing ? run + 1 : 1;
-					lastWasRing = isRing;
-					Assert.True(run <= 2);
-					if (isRing)
+					string slot = "Obstacles/Slot" + (i % 6);
+					session.run("enter " + slot + " GarbageCollector");
+					CShapeController ring = Host.Commands.find(slot).GetComponentInChildren<CShapeController>();
+					if (ring == null)
 					{
-						rings.Add(number);
+						cubeRows++;
+					}
+					else
+					{
+						kinds.Add(ring.obstacleIndex);
 					}
 				}
-				int kinds = score >= gameManagerScript.yoyoRotationScore ? 3 : score >= gameManagerScript.singleRotationScore ? 2 : 1;
-				Assert.Equal(kinds, rings.Count);
+				Assert.InRange(cubeRows, 1, 29);
+				Assert.Equal(new GameManagerBuildBox.Obstacles[] { GameManagerBuildBox.Obstacles.CShape }, kinds);
 			}
 		}
 

@@ -37,7 +37,6 @@ public static class VoodooSauce
 	}
 
 	static IPurchaseDelegate purchaseDelegate;
-	static bool premium;
 
 	/// <summary>
 	/// What the next rewarded video does; the host's ads command sets it.
@@ -51,13 +50,15 @@ public static class VoodooSauce
 
 	public static bool IsPremium()
 	{
-		return premium;
+		return false;
 	}
 
+	/// <summary>
+	/// Nothing was paid, so the player stays unpaid.
+	/// </summary>
 	public static void EnablePremium()
 	{
-		premium = true;
-		Engine.print("voodoo: premium on");
+		Engine.print("voodoo: premium refused, nothing was paid");
 	}
 
 	/// <summary>
@@ -105,13 +106,14 @@ public static class VoodooSauce
 	}
 
 	/// <summary>
-	/// Calls back at once with whether the video was watched to the end.
+	/// Calls back at once with whether the video was watched to the end; with no video, not watched.
 	/// </summary>
 	public static void ShowRewardedVideo(Action<bool> onComplete)
 	{
 		if (!IsRewardedVideoAvailable())
 		{
 			Engine.print("voodoo: no rewarded video");
+			onComplete(false);
 			return;
 		}
 		bool watched = rewardedVideo == RewardedVideo.Watched;
