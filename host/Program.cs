@@ -99,14 +99,7 @@ namespace Host
 				show();
 				break;
 			case "pause":
-				bool pauseStatus = bool.Parse(argument(words, 1));
-				foreach (GameObject gameObject in new List<GameObject>(Engine.objects))
-				{
-					if (gameObject.activeInHierarchy)
-					{
-						Engine.sendToObject(gameObject, "OnApplicationPause", pauseStatus);
-					}
-				}
+				Engine.applicationPause(bool.Parse(argument(words, 1)));
 				frame();
 				break;
 			case "tree":

@@ -202,7 +202,15 @@ namespace UnityEngine
 			}
 		}
 
-		static void sendToEnabled(GameObject[] snapshot, string message)
+		/// <summary>
+		/// The app goes to the background (true) or comes back (false).
+		/// </summary>
+		public static void applicationPause(bool pauseStatus)
+		{
+			sendToEnabled(live.ToArray(), "OnApplicationPause", pauseStatus);
+		}
+
+		static void sendToEnabled(GameObject[] snapshot, string message, params object[] args)
 		{
 			foreach (GameObject gameObject in snapshot)
 			{
@@ -210,7 +218,7 @@ namespace UnityEngine
 				{
 					if (component.enabledNow && component.started && !component.destroyed)
 					{
-						send(component, message);
+						send(component, message, args);
 					}
 				}
 			}
