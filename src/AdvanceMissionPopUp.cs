@@ -186,8 +186,8 @@ public class AdvanceMissionPopUp : MonoBehaviour {
 
 		if (index < strArray.Length) {
 
-			// Only the English table is uppercased, and ToUpper uses the current culture.
-			return strArray[index].ToUpper();
+			// Only the English table is uppercased, independent of the device culture.
+			return strArray[index].ToUpperInvariant();
 
 		} else {
 

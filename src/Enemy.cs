@@ -74,7 +74,7 @@ public class Enemy : MonoBehaviour {
 
 
 
-                Material materialNew = collision1.gameObject.GetComponentInChildren<ParticleSystem>().GetComponent<Renderer>().material;
+                Material materialNew = collision1.gameObject.GetComponentInChildren<ParticleSystem>(true).GetComponent<Renderer>().material;
                 gameManagerScript.playerDeath.GetComponent<ParticleSystem>().GetComponent<Renderer>().material = materialNew;
 
                 // Turning it off and on again restarts the death effect even if it is already

@@ -60,9 +60,8 @@ public class PELLALIOGameManager : MonoBehaviour {
 
 	public void incrementCurrency()
 	{
-		// Currency is set to the multiplier rather than added to, so repeated calls keep the same
-		// value.
-		currency = currencyMultiplier;
+		// Each pickup adds the multiplier to the round's currency.
+		currency += currencyMultiplier;
 		uiManager.updateCurrency (currency);
 	}
 	

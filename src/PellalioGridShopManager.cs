@@ -267,7 +267,7 @@ public class PellalioGridShopManager : MonoBehaviour {
 				GameObject textPrice = spritePrice.transform.GetChild (1).gameObject;
 
 				spriteFrame.GetComponent<Image>().sprite = unlockedFrame;
-				textPrice.GetComponent<Text> ().text = "" + tubePrice(i);
+				textPrice.GetComponent<Text> ().text = "" + tubePrice(i-1);
 
 				spriteStatus2.SetActive (false);
 				spritePrice.SetActive (false);

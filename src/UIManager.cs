@@ -305,6 +305,7 @@ public class UIManager : MonoBehaviour
     {
         VIDEO_ONE_MORE_LIFE,
         VIDEO_METER_COMPLETE,
+        VIDEO_REWARD,
     }
 
     private VideoAdType videoType;
@@ -312,8 +313,8 @@ public class UIManager : MonoBehaviour
     private void OnEnable()
     {
         // These handlers stay subscribed while the component is enabled. The coin and
-        // currency-multiplier handlers are instead added per click and remove themselves when they
-        // fire.
+        // currency-multiplier handlers are instead added per click and removed when they fire or
+        // when the video closes.
         AdDisplayer.CompleteRewardedAdToEarnCoins += OnCompleteVideoAdUI;
         AdDisplayer.CompleteRewardedAdClosed += OnCloseVideoAdUI;
     }
@@ -325,8 +326,8 @@ public class UIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Both rewarded flows share one ad completion event, so videoType must be set before the ad is
-    /// shown. Both clickOneMoreLife and clickLevelBooster do this.
+    /// All rewarded flows share one ad completion event, so videoType must be set before the ad is
+    /// shown. Every click that shows a rewarded video does this.
     /// </summary>
     public void OnCompleteVideoAdUI()
     {
@@ -346,11 +347,14 @@ public class UIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Closing is only meaningful for the one-more-life video. A closed level-boost video without
-    /// completion leaves the progress unchanged.
+    /// Closing drops the per-click coin and multiplier handlers and is otherwise only meaningful
+    /// for the one-more-life video. A closed level-boost video without completion leaves the
+    /// progress unchanged.
     /// </summary>
     public void OnCloseVideoAdUI()
     {
+        AdDisplayer.CompleteRewardedAdToEarnCoins -= OnCompleteRewardedAdToEarnCoins;
+        AdDisplayer.CompleteRewardedAdToEarnCoins -= OnCompleteCurrencyMultiVideo;
         switch (videoType)
         {
             case VideoAdType.VIDEO_ONE_MORE_LIFE:
@@ -871,6 +875,7 @@ public class UIManager : MonoBehaviour
         // This subscribes once per click. The handler removes itself, so a second click before
         // completion would add it twice and it would fire twice.
         AdDisplayer.CompleteRewardedAdToEarnCoins += OnCompleteRewardedAdToEarnCoins;
+        this.videoType = VideoAdType.VIDEO_REWARD;
         AdDisplayer.Instance.ShowRewardedAdToEarnCoins();
     }
 
@@ -902,6 +907,7 @@ public class UIManager : MonoBehaviour
         // Like the coin video, this adds the handler per click. The handler removes itself on
         // completion, and the button is hidden first to stop a repeat click.
         AdDisplayer.CompleteRewardedAdToEarnCoins += OnCompleteCurrencyMultiVideo;
+        this.videoType = VideoAdType.VIDEO_REWARD;
         AdDisplayer.Instance.ShowRewardedAdToEarnCoins();
     }
 

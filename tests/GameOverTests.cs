@@ -66,6 +66,8 @@ namespace Tests
 				Assert.Equal("2", session.find<Text>("UI/progressBarBG/textLvl").text);
 				Assert.True(session.isActive("UI/btnFortuneWheel"));
 				Assert.False(session.isActive("UI/btnLevelBooster"));
+				session.run("call UI UIManager.clickVideoAds");
+				Assert.Equal(1, UserDefaultsHandler.getProgressBarLevel());
 			}
 		}
 

@@ -54,6 +54,7 @@ namespace Tests
 
 				session.run("ads none", "enter " + cubes[1] + "/Body Player");
 				Assert.False(session.isActive("Player"));
+				Assert.True(session.isActive("PlayerDeath"));
 				session.run("wait 1.5");
 				Assert.Equal("2", session.find<Text>("UI/textGameOverScore").text);
 				Assert.Equal("HIGH SCORE 2", session.find<Text>("UI/textHighScore").text);

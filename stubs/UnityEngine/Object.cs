@@ -165,10 +165,15 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Searches this object, then its children depth first; inactive children are included.
+		/// Searches this object, then its children depth first; inactive objects are skipped unless
+		/// includeInactive is set.
 		/// </summary>
-		public T GetComponentInChildren<T>()
+		public T GetComponentInChildren<T>(bool includeInactive = false)
 		{
+			if (!includeInactive && !activeInHierarchy)
+			{
+				return default(T);
+			}
 			T found = GetComponent<T>();
 			if (found != null)
 			{
@@ -176,7 +181,7 @@ namespace UnityEngine
 			}
 			foreach (Transform child in transform)
 			{
-				found = child.gameObject.GetComponentInChildren<T>();
+				found = child.gameObject.GetComponentInChildren<T>(includeInactive);
 				if (found != null)
 				{
 					return found;
@@ -233,9 +238,9 @@ namespace UnityEngine
 			return gameObject.GetComponent<T>();
 		}
 
-		public T GetComponentInChildren<T>()
+		public T GetComponentInChildren<T>(bool includeInactive = false)
 		{
-			return gameObject.GetComponentInChildren<T>();
+			return gameObject.GetComponentInChildren<T>(includeInactive);
 		}
 
 		public T GetComponentInParent<T>()
