@@ -56,7 +56,7 @@ public class AdvanceMissionPopUp : MonoBehaviour {
 
 
 
-		string text3 = string.Empty;
+		string challengeText = string.Empty;
 
 
 
@@ -64,9 +64,9 @@ public class AdvanceMissionPopUp : MonoBehaviour {
 		// shows "MAD OBSTACLE + REVERSE".
 		if (missionNum == 9 || missionNum == 14) {
 
-			text3 = getStoryMissionsChallengeText(4);
+			challengeText = getStoryMissionsChallengeText(4);
 
-			textMission.text = textMission.text + " + " + text3;
+			textMission.text = textMission.text + " + " + challengeText;
 
 		}
 
@@ -76,9 +76,9 @@ public class AdvanceMissionPopUp : MonoBehaviour {
 		// BROTHER + SLOW".
 		if (missionNum == 18 || missionNum == 20) {
 
-			text3 = getStoryMissionsChallengeText(3);
+			challengeText = getStoryMissionsChallengeText(3);
 
-			textMission.text = textMission.text + " + " + text3;
+			textMission.text = textMission.text + " + " + challengeText;
 
 		}
 

@@ -22,12 +22,12 @@ public class AnimationScript : MonoBehaviour
 	{
 		if (isAnimated)
 		{
-			base.transform.Rotate(0f, 0f, rotationSpeed * Time.deltaTime);
+			transform.Rotate(0f, 0f, rotationSpeed * Time.deltaTime);
 		}
 		if (isScaling)
 		{
-			base.transform.localScale = Vector3.MoveTowards(base.transform.localScale, targetScale, scalingSpeed * Time.deltaTime);
-			if ((base.transform.localScale - targetScale).magnitude == 0f)
+			transform.localScale = Vector3.MoveTowards(transform.localScale, targetScale, scalingSpeed * Time.deltaTime);
+			if ((transform.localScale - targetScale).magnitude == 0f)
 			{
 				isScaling = false;
 			}

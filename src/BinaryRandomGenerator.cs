@@ -21,7 +21,7 @@ public class BinaryRandomGenerator : MonoBehaviour {
 	}
 
 	public int getNumber(){
-		int num = 0;
+		int number = 0;
 		bool run = false;
 
 		while(!run){
@@ -40,11 +40,11 @@ public class BinaryRandomGenerator : MonoBehaviour {
 			}
 
 			lastGen = x;
-			num = x;
+			number = x;
 			run = true;
 		}
 
-		return num;
+		return number;
 
 
 

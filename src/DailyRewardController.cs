@@ -16,12 +16,12 @@ public class DailyRewardController : MonoBehaviour
 	{
 		if (Instance)
 		{
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else
 		{
 			Instance = this;
-			DontDestroyOnLoad(base.gameObject);
+			DontDestroyOnLoad(gameObject);
 		}
 	}
 

@@ -14,12 +14,12 @@ public class LevelBoosterController : MonoBehaviour
     {
         if (Instance)
         {
-            Destroy(base.gameObject);
+            Destroy(gameObject);
         }
         else
         {
             Instance = this;
-            DontDestroyOnLoad(base.gameObject);
+            DontDestroyOnLoad(gameObject);
         }
     }
     /// <summary>

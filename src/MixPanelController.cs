@@ -17,12 +17,12 @@ public class MixPanelController : MonoBehaviour
 	{
 		if (Instance)
 		{
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else
 		{
 			Instance = this;
-			DontDestroyOnLoad(base.gameObject);
+			DontDestroyOnLoad(gameObject);
 		}
 	}
 

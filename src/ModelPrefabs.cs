@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
 
@@ -19,11 +20,11 @@ public class ModelPrefabs : MonoBehaviour
 
 	private float rotationSpeed;
 
-	private System.Collections.Generic.List<GameObject> allTrails = new System.Collections.Generic.List<GameObject>();
+	private List<GameObject> allTrails = new List<GameObject>();
 
-	private System.Collections.Generic.List<Texture> allTextures = new System.Collections.Generic.List<Texture>();
+	private List<Texture> allTextures = new List<Texture>();
 
-	private System.Collections.Generic.List<Color> allColors = new System.Collections.Generic.List<Color>();
+	private List<Color> allColors = new List<Color>();
 
 	private void Awake()
 	{
@@ -44,25 +45,24 @@ public class ModelPrefabs : MonoBehaviour
 	/// </summary>
 	private void pickAllTrails()
 	{
-		for (int i = 2; i < base.transform.childCount; i++)
+		for (int i = 2; i < transform.childCount; i++)
 		{
-			allTrails.Add(base.transform.GetChild(i).gameObject);
+			allTrails.Add(transform.GetChild(i).gameObject);
 		}
-		GameObject item = base.transform.parent.transform.GetChild(1).gameObject;
-		allTrails.Add(item);
+		allTrails.Add(transform.parent.GetChild(1).gameObject);
 	}
 
 	public void addModel(GameObject modelPrefab)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(modelPrefab);
-		gameObject.transform.position = base.transform.position;
-		gameObject.transform.parent = base.gameObject.transform;
-		gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-		gameObject.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
+		GameObject model = Instantiate(modelPrefab);
+		model.transform.position = transform.position;
+		model.transform.parent = transform;
+		model.transform.localScale = new Vector3(1f, 1f, 1f);
+		model.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
 		// The model prefab must have at least one child; its first child is treated as the visible
 		// mesh.
-		GameObject gameObject2 = gameObject.transform.GetChild(0).gameObject;
-		gameObject2.tag = "PlayerMesh";
+		GameObject playerMesh = model.transform.GetChild(0).gameObject;
+		playerMesh.tag = "PlayerMesh";
 		// Player 0 takes its texture from the day or night setting; other players keep the texture
 		// already on their material.
 		if (UserDefaultsHandler.getSelectedPlayer() == 0)
@@ -77,18 +77,17 @@ public class ModelPrefabs : MonoBehaviour
 			}
 			// This writes to the shared material, so every renderer using that material shows the
 			// new texture.
-			gameObject2.GetComponent<MeshRenderer>().sharedMaterial.mainTexture = charMaterialImage;
+			playerMesh.GetComponent<MeshRenderer>().sharedMaterial.mainTexture = charMaterialImage;
 		}
-		else if (gameObject2.GetComponent<MeshRenderer>().sharedMaterials[0].mainTexture != null)
+		else if (playerMesh.GetComponent<MeshRenderer>().sharedMaterials[0].mainTexture != null)
 		{
-			charMaterialImage = gameObject2.GetComponent<MeshRenderer>().sharedMaterials[0].mainTexture;
+			charMaterialImage = playerMesh.GetComponent<MeshRenderer>().sharedMaterials[0].mainTexture;
 		}
-		Debug.Log("playerMeshObj == *****************" + gameObject2);
+		Debug.Log("playerMeshObj == *****************" + playerMesh);
 		// Reading .material gives this mesh its own material instance, which the particles then
 		// copy.
-		GetComponentInChildren<ParticleSystem>().GetComponent<Renderer>().material = gameObject2.GetComponent<MeshRenderer>().material;
-		scaleUpPlayer(gameObject);
-		_ = gameObject2.GetComponent<MeshRenderer>().sharedMaterials.Length;
+		GetComponentInChildren<ParticleSystem>().GetComponent<Renderer>().material = playerMesh.GetComponent<MeshRenderer>().material;
+		scaleUpPlayer(model);
 	}
 
 	private void pickAllColorsAndTextures()
@@ -109,18 +108,18 @@ public class ModelPrefabs : MonoBehaviour
 
 	private void scaleUpPlayer(GameObject charMesh)
 	{
-		GameManagerBuildBox component = GameManager.GetComponent<GameManagerBuildBox>();
-		if (component.gameMode == GameManagerBuildBox.GameMode.MISSION)
+		GameManagerBuildBox gameManager = GameManager.GetComponent<GameManagerBuildBox>();
+		if (gameManager.gameMode == GameManagerBuildBox.GameMode.MISSION)
 		{
-			float playerScale = component.currentMission.playerScale;
-			if (playerScale > base.transform.localScale.x)
+			float playerScale = gameManager.currentMission.playerScale;
+			if (playerScale > transform.localScale.x)
 			{
-				base.transform.localScale = new Vector3(playerScale, playerScale, playerScale);
-				base.transform.localPosition = new Vector3(-2.2f, base.transform.localPosition.y, base.transform.localPosition.z);
+				transform.localScale = new Vector3(playerScale, playerScale, playerScale);
+				transform.localPosition = new Vector3(-2.2f, transform.localPosition.y, transform.localPosition.z);
 			}
-			if (!component.currentMission.isVisible)
+			if (!gameManager.currentMission.isVisible)
 			{
-				charMesh.SetActive(value: false);
+				charMesh.SetActive(false);
 			}
 		}
 	}
@@ -142,20 +141,19 @@ public class ModelPrefabs : MonoBehaviour
 		index--;
 		if (index < allTrails.Count)
 		{
-			GameObject gameObject = allTrails[index];
-			gameObject.SetActive(value: true);
+			allTrails[index].SetActive(true);
 		}
 		if (index >= allTrails.Count - 1)
 		{
-			GameObject gameObject2 = allTrails[allTrails.Count - 1];
-			int num = (index - (allTrails.Count - 2)) * 5;
-			if (num > 30)
+			GameObject lastTrail = allTrails[allTrails.Count - 1];
+			int rate = (index - (allTrails.Count - 2)) * 5;
+			if (rate > 30)
 			{
-				num = 30;
+				rate = 30;
 			}
-			Debug.Log("rateOverTime" + num);
-			ParticleSystem.EmissionModule emission = gameObject2.GetComponent<ParticleSystem>().emission;
-			emission.rateOverTime = num;
+			Debug.Log("rateOverTime" + rate);
+			ParticleSystem.EmissionModule emission = lastTrail.GetComponent<ParticleSystem>().emission;
+			emission.rateOverTime = rate;
 		}
 	}
 }

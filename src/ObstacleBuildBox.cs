@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -12,7 +13,7 @@ public class ObstacleBuildBox : MonoBehaviour
 
 	private GameManagerBuildBox gameManagerScript;
 
-	private GameObject poolMangerObj;
+	private GameObject poolManagerObj;
 
 	private ObstaclePoolManager poolManagerScript;
 
@@ -30,14 +31,14 @@ public class ObstacleBuildBox : MonoBehaviour
 
 	private int poolManagerIndex;
 
-	private System.Collections.Generic.List<GameObject> obstaclesChilds = new System.Collections.Generic.List<GameObject>();
+	private List<GameObject> obstaclesChilds = new List<GameObject>();
 
 	private void Start()
 	{
 		GameManager = GameObject.FindGameObjectWithTag("GameManager");
 		gameManagerScript = GameManager.GetComponent<GameManagerBuildBox>();
-		poolMangerObj = GameObject.FindGameObjectWithTag("PoolManager");
-		poolManagerScript = poolMangerObj.GetComponent<ObstaclePoolManager>();
+		poolManagerObj = GameObject.FindGameObjectWithTag("PoolManager");
+		poolManagerScript = poolManagerObj.GetComponent<ObstaclePoolManager>();
 		gameScorerObj = GameObject.FindGameObjectWithTag("GameScorer");
 		gameScorerScript = gameScorerObj.GetComponent<GameScorer>();
 		obstacleController = GameObject.FindGameObjectWithTag("ObstacleController").GetComponent<ObstaclesController>();
@@ -60,18 +61,18 @@ public class ObstacleBuildBox : MonoBehaviour
 		{
 			poolManagerIndex = getPoolManagerIndex(obstacleNumber);
 			GameObject obstacle = poolManagerScript.getObstacle(poolManagerIndex);
-			obstacle.transform.position = base.transform.position;
-			obstacle.transform.rotation = base.transform.rotation;
-			obstacle.transform.parent = base.gameObject.transform;
+			obstacle.transform.position = transform.position;
+			obstacle.transform.rotation = transform.rotation;
+			obstacle.transform.parent = transform;
 			GameManagerBuildBox.Obstacles obstacles = (GameManagerBuildBox.Obstacles)obstacleNumber;
 			GameManagerBuildBox.ObstaclesState obstacleMovingState = gameManagerScript.getObstacleMovingState();
 			// Up to 23 only the moving state is used; the mission obstacles, 24 to 32, also take
 			// mission category, difficulty and direction.
-			if ((int)obstacles <= 23)
+			if (obstacleNumber <= 23)
 			{
 				obstacle.GetComponent<ParentObstacleController>().setObstacleWithMovingState(obstacles, obstacleMovingState);
 			}
-			else if ((int)obstacles <= 32)
+			else if (obstacleNumber <= 32)
 			{
 				MissionGenericController.MissionCategories obstacleCategory = gameManagerScript.getObstacleCategory();
 				MissionGenericController.MissionDifficulty obstacleDifficulty = gameManagerScript.getObstacleDifficulty();
@@ -88,24 +89,23 @@ public class ObstacleBuildBox : MonoBehaviour
 	/// </summary>
 	private int getPoolManagerIndex(int index)
 	{
-		GameManagerBuildBox.Obstacles obstacles = (GameManagerBuildBox.Obstacles)index;
-		if ((int)obstacles >= 0 && (int)obstacles <= 10)
+		if (index >= 0 && index <= 10)
 		{
 			return 1;
 		}
-		if ((int)obstacles > 10 && (int)obstacles <= 13)
+		if (index > 10 && index <= 13)
 		{
 			return 5;
 		}
-		if ((int)obstacles > 13 && (int)obstacles <= 14)
+		if (index > 13 && index <= 14)
 		{
 			return 6;
 		}
-		if ((int)obstacles > 14 && (int)obstacles <= 23)
+		if (index > 14 && index <= 23)
 		{
 			return 7;
 		}
-		switch (obstacles)
+		switch ((GameManagerBuildBox.Obstacles)index)
 		{
 		case GameManagerBuildBox.Obstacles.M_DRILL:
 			return 8;
@@ -132,7 +132,7 @@ public class ObstacleBuildBox : MonoBehaviour
 
 	private void addCoin(int directionSkip)
 	{
-		System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
+		List<int> list = new List<int>();
 		for (int i = 0; i < 4; i++)
 		{
 			if (i != directionSkip)
@@ -144,9 +144,9 @@ public class ObstacleBuildBox : MonoBehaviour
 		// one, provided directionSkip is 0 to 3.
 		int index = list[Random.Range(0, 3)];
 		GameObject obstacle = poolManagerScript.getObstacle(0);
-		obstacle.transform.position = base.transform.position;
-		obstacle.transform.rotation = base.transform.rotation;
-		obstacle.transform.parent = base.gameObject.transform;
+		obstacle.transform.position = transform.position;
+		obstacle.transform.rotation = transform.rotation;
+		obstacle.transform.parent = transform;
 	}
 
 	private void OnTriggerEnter(Collider collision1)
@@ -155,7 +155,7 @@ public class ObstacleBuildBox : MonoBehaviour
 		if (collision1.gameObject.tag == "GarbageCollector" && gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_MISSION_COMPLETED)
 		{
 			setObstacle();
-			obstacleController.resetObstacleInLast(base.gameObject);
+			obstacleController.resetObstacleInLast(gameObject);
 		}
 	}
 
@@ -163,12 +163,12 @@ public class ObstacleBuildBox : MonoBehaviour
 	{
 		for (int i = 0; i < obstaclesChilds.Count; i++)
 		{
-			GameObject gameObject = obstaclesChilds[i];
-			gameObject.SetActive(value: false);
-			gameObject.transform.parent = poolMangerObj.transform;
+			GameObject obstacle = obstaclesChilds[i];
+			obstacle.SetActive(false);
+			obstacle.transform.parent = poolManagerObj.transform;
 			// poolManagerIndex is from the last setObstacle, which is the type these children were
 			// taken as.
-			poolManagerScript.saveGameObject(gameObject, poolManagerIndex);
+			poolManagerScript.saveGameObject(obstacle, poolManagerIndex);
 		}
 		obstaclesChilds.Clear();
 	}

@@ -23,28 +23,28 @@ public class ObstaclePoolManager : MonoBehaviour
 
 	private void Awake()
 	{
-		parent = base.transform;
+		parent = transform;
 		// Every list starts with the same empty placeholder, so types with no preloaded instances
 		// still have a list until addObstacleOfIndexAndNum replaces it.
-		GameObject item = new GameObject();
+		GameObject placeholder = new GameObject();
 		for (int i = 0; i < numberOfTotalObstacle; i++)
 		{
 			List<GameObject> list = new List<GameObject>();
-			list.Add(item);
+			list.Add(placeholder);
 			obstacles.Add(list);
 		}
 		int[] obstacleCounts = getObstacleCounts();
 		for (int j = 0; j < numberOfTotalObstacle; j++)
 		{
-			int num = obstacleCounts[j];
-			if (num > 0)
+			int count = obstacleCounts[j];
+			if (count > 0)
 			{
 				// Preloading is capped at 6 per type; getObstacle creates more on demand.
-				if (num > 6)
+				if (count > 6)
 				{
-					num = 6;
+					count = 6;
 				}
-				addObstacleOfIndexAndNum(j, num);
+				addObstacleOfIndexAndNum(j, count);
 			}
 		}
 	}
@@ -72,7 +72,7 @@ public class ObstaclePoolManager : MonoBehaviour
 		// In mission mode, each obstacle is counted once per repeat plus one. Example: 3 obstacles
 		// with numTotalRepeat 2 gives 9. Slot 5, the finish, always starts at 1.
 		PellalioMission currentMisssion = PellalioGameState.Instance.getCurrentMisssion();
-		int[] array = new int[12]
+		int[] counts = new int[12]
 		{
 			0,
 			0,
@@ -90,10 +90,9 @@ public class ObstaclePoolManager : MonoBehaviour
 		for (int i = 0; i < currentMisssion.missionObstacles.Count; i++)
 		{
 			int poolManagerIndex = getPoolManagerIndex((int)currentMisssion.missionObstacles[i].obstacle);
-			int num = array[poolManagerIndex - 1];
-			array[poolManagerIndex - 1] = num + currentMisssion.missionObstacles[i].numObstacles * (currentMisssion.numTotalRepeat + 1);
+			counts[poolManagerIndex - 1] += currentMisssion.missionObstacles[i].numObstacles * (currentMisssion.numTotalRepeat + 1);
 		}
-		return array;
+		return counts;
 	}
 
 	public void addObstacles()
@@ -106,10 +105,10 @@ public class ObstaclePoolManager : MonoBehaviour
 		GameObject obstaclePrefab = getObstaclePrefab(index);
 		for (int i = 0; i < count; i++)
 		{
-			GameObject gameObject = Object.Instantiate(obstaclePrefab);
-			gameObject.transform.parent = parent;
-			gameObject.SetActive(value: false);
-			list.Add(gameObject);
+			GameObject obstacle = Object.Instantiate(obstaclePrefab);
+			obstacle.transform.parent = parent;
+			obstacle.SetActive(false);
+			list.Add(obstacle);
 		}
 		obstacles[index] = list;
 	}
@@ -131,31 +130,30 @@ public class ObstaclePoolManager : MonoBehaviour
 		// the next call.
 		for (int i = 0; i < list.Count; i++)
 		{
-			GameObject gameObject = list[i];
-			if (gameObject == null)
+			GameObject obstacle = list[i];
+			if (obstacle == null)
 			{
-				list.Remove(gameObject);
+				list.Remove(obstacle);
 			}
-			else if (!gameObject.activeSelf)
+			else if (!obstacle.activeSelf)
 			{
-				gameObject.SetActive(value: true);
-				gameObject.transform.parent = parent;
-				return gameObject;
+				obstacle.SetActive(true);
+				obstacle.transform.parent = parent;
+				return obstacle;
 			}
 		}
 		// When nothing is free, a new instance is made and kept in the pool.
 		GameObject obstaclePrefab = getObstaclePrefab(index);
-		GameObject gameObject2 = Object.Instantiate(obstaclePrefab);
-		gameObject2.SetActive(value: true);
-		gameObject2.transform.parent = parent;
-		list.Add(gameObject2);
-		return gameObject2;
+		GameObject newObstacle = Object.Instantiate(obstaclePrefab);
+		newObstacle.SetActive(true);
+		newObstacle.transform.parent = parent;
+		list.Add(newObstacle);
+		return newObstacle;
 	}
 
 	public void saveGameObject(GameObject gameObject)
 	{
-		List<GameObject> list = new List<GameObject>();
-		list = obstacles[0];
+		List<GameObject> list = obstacles[0];
 		if (!list.Contains(gameObject))
 		{
 			list.Add(gameObject);
@@ -168,8 +166,7 @@ public class ObstaclePoolManager : MonoBehaviour
 	/// </summary>
 	public void saveGameObject(GameObject gameObject, int index)
 	{
-		List<GameObject> list = new List<GameObject>();
-		list = obstacles[index - 1];
+		List<GameObject> list = obstacles[index - 1];
 		if (!list.Contains(gameObject))
 		{
 			list.Add(gameObject);
@@ -182,24 +179,23 @@ public class ObstaclePoolManager : MonoBehaviour
 	/// </summary>
 	private int getPoolManagerIndex(int index)
 	{
-		GameManagerBuildBox.Obstacles obstacles = (GameManagerBuildBox.Obstacles)index;
-		if ((int)obstacles >= 0 && (int)obstacles <= 10)
+		if (index >= 0 && index <= 10)
 		{
 			return 1;
 		}
-		if ((int)obstacles > 10 && (int)obstacles <= 13)
+		if (index > 10 && index <= 13)
 		{
 			return 5;
 		}
-		if ((int)obstacles > 13 && (int)obstacles <= 14)
+		if (index > 13 && index <= 14)
 		{
 			return 6;
 		}
-		if ((int)obstacles > 14 && (int)obstacles <= 23)
+		if (index > 14 && index <= 23)
 		{
 			return 7;
 		}
-		switch (obstacles)
+		switch ((GameManagerBuildBox.Obstacles)index)
 		{
 		case GameManagerBuildBox.Obstacles.M_DRILL:
 			return 8;
@@ -226,47 +222,47 @@ public class ObstaclePoolManager : MonoBehaviour
 
 	private GameObject getObstaclePrefab(int index)
 	{
-		string text = string.Empty;
+		string prefabName = string.Empty;
 		switch (index)
 		{
 		case 0:
-			text = "CircularLongCubesWithCoin";
+			prefabName = "CircularLongCubesWithCoin";
 			break;
 		case 1:
-			text = "Door";
+			prefabName = "Door";
 			break;
 		case 2:
-			text = "CircularFans";
+			prefabName = "CircularFans";
 			break;
 		case 3:
-			text = "Net";
+			prefabName = "Net";
 			break;
 		case 4:
-			text = "CShapeCheck";
+			prefabName = "CShapeCheck";
 			break;
 		case 5:
-			text = "Finished";
+			prefabName = "Finished";
 			break;
 		case 6:
-			text = "CircularSpikesOrdered";
+			prefabName = "CircularSpikesOrdered";
 			break;
 		case 7:
-			text = "Drill";
+			prefabName = "Drill";
 			break;
 		case 8:
-			text = "Ring";
+			prefabName = "Ring";
 			break;
 		case 9:
-			text = "Strips";
+			prefabName = "Strips";
 			break;
 		case 10:
-			text = "MissionLongCubes";
+			prefabName = "MissionLongCubes";
 			break;
 		case 11:
-			text = "MissionGems";
+			prefabName = "MissionGems";
 			break;
 		}
-		string path = "ObstaclePrefabs/" + text;
+		string path = "ObstaclePrefabs/" + prefabName;
 		return Resources.Load(path) as GameObject;
 	}
 }

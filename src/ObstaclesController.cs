@@ -32,7 +32,7 @@ public class ObstaclesController : MonoBehaviour
 		{
 			return;
 		}
-		foreach (Transform slot in base.transform)
+		foreach (Transform slot in transform)
 		{
 			slot.localPosition = slot.localPosition - new Vector3(0f, 0f, speed * Time.deltaTime);
 		}
@@ -41,7 +41,7 @@ public class ObstaclesController : MonoBehaviour
 	public void resetObstacleInLast(GameObject slot)
 	{
 		float lastZ = slot.transform.localPosition.z;
-		foreach (Transform other in base.transform)
+		foreach (Transform other in transform)
 		{
 			if (other.localPosition.z > lastZ)
 			{

@@ -22,7 +22,7 @@ public class ParentObstacleController : MonoBehaviour
 	public void setObstacleWithMovingStateCategory(GameManagerBuildBox.Obstacles obstacle, GameManagerBuildBox.ObstaclesState state, MissionGenericController.MissionCategories category, MissionGenericController.MissionDifficulty difficulty, MissionGenericController.MissionDirection direction)
 	{
 		this.obstacle = obstacle;
-		showAllChildren(base.transform);
+		showAllChildren(transform);
 		CShapeController cShapeController = GetComponent<CShapeController>();
 		if (cShapeController)
 		{

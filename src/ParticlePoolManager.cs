@@ -26,14 +26,14 @@ public class ParticlePoolManager : MonoBehaviour
 		for (int i = 0; i < ObstaclePrefabs.Count; i++)
 		{
 			List<GameObject> list = new List<GameObject>();
-			int num = obstacleTypePoolCount[i];
-			for (int j = 0; j < num; j++)
+			int count = obstacleTypePoolCount[i];
+			for (int j = 0; j < count; j++)
 			{
 				GameObject original = ObstaclePrefabs[i];
-				GameObject gameObject = Object.Instantiate(original);
-				gameObject.SetActive(value: false);
-				gameObject.transform.parent = base.transform;
-				list.Add(gameObject);
+				GameObject particle = Object.Instantiate(original);
+				particle.SetActive(false);
+				particle.transform.parent = transform;
+				list.Add(particle);
 			}
 			obstacles.Add(list);
 		}
@@ -48,19 +48,19 @@ public class ParticlePoolManager : MonoBehaviour
 		List<GameObject> list = obstacles[index];
 		for (int i = 0; i < list.Count; i++)
 		{
-			GameObject gameObject = list[i];
-			if (!gameObject.GetComponent<ParticleSystem>().isPlaying)
+			GameObject particle = list[i];
+			if (!particle.GetComponent<ParticleSystem>().isPlaying)
 			{
-				gameObject.SetActive(value: true);
-				gameObject.GetComponent<ParticleSystem>().Clear();
-				return gameObject;
+				particle.SetActive(true);
+				particle.GetComponent<ParticleSystem>().Clear();
+				return particle;
 			}
 		}
 		// Extra instances made here are not parented under this object, unlike the preloaded ones.
 		GameObject original = ObstaclePrefabs[index];
-		GameObject gameObject2 = Object.Instantiate(original);
-		gameObject2.SetActive(value: true);
-		list.Add(gameObject2);
-		return gameObject2;
+		GameObject newParticle = Object.Instantiate(original);
+		newParticle.SetActive(true);
+		list.Add(newParticle);
+		return newParticle;
 	}
 }

@@ -304,13 +304,13 @@ public class PellalioGridMissionsLayout2Manager : MonoBehaviour {
 
 		PellalioGameState.MissionTypes missionType = getMissionType(missionScrollName);
 
-		UnityEngine.Debug.Log("missionTy = " + missionType);
+		Debug.Log("missionTy = " + missionType);
 
 		PellalioGameState.Instance.setMissionType(missionType);
 
 
 
-		int num = index + 1;
+		int missionNum = index + 1;
 
 		if (missionType == PellalioGameState.MissionTypes.ARCADE) {
 
@@ -318,13 +318,13 @@ public class PellalioGridMissionsLayout2Manager : MonoBehaviour {
 
 			PellalioGameState.Instance.setMissionDifficulty(missionDif);
 
-			UnityEngine.Debug.Log("missiondifficulty = " + missionDif);
+			Debug.Log("missiondifficulty = " + missionDif);
 
 
 
-			num = (index % 15) + 1;
+			missionNum = (index % 15) + 1;
 
-			startMission(num);
+			startMission(missionNum);
 
 		} else {
 
@@ -332,7 +332,7 @@ public class PellalioGridMissionsLayout2Manager : MonoBehaviour {
 
 			popUpMissionStory.SetActive(true);
 
-			popUpMissionStory.GetComponent<AdvanceMissionPopUp>().show(num);
+			popUpMissionStory.GetComponent<AdvanceMissionPopUp>().show(missionNum);
 
 
 
@@ -438,7 +438,7 @@ public class PellalioGridMissionsLayout2Manager : MonoBehaviour {
 
 		GameObject missionScroll = GameObject.FindGameObjectWithTag(scrollName);
         
-        UnityEngine.Debug.Log("setAllMissionStatus " + scrollName + missionScroll);
+        Debug.Log("setAllMissionStatus " + scrollName + missionScroll);
 
 
 

@@ -28,7 +28,7 @@ public class PopulateScrollView : MonoBehaviour {
 		//Populate the list with copies of the first child
 		for (int i = 1; i < numberOfChars; i++)
 		{
-			GameObject tempObject =(GameObject)Instantiate(emptyListObject);
+			GameObject tempObject = Instantiate(emptyListObject);
 			tempObject.transform.parent = transform;
 		}
 	}

@@ -22,7 +22,7 @@ public class RewardUIController : MonoBehaviour
 
 	private void rewardAnimationCompleted()
 	{
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 		if (CompletedRewardedUIAnimation != null)
 		{
 			CompletedRewardedUIAnimation();

@@ -24,12 +24,12 @@ public class SoundManager : MonoBehaviour
 	{
 		if (Instance)
 		{
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else
 		{
 			Instance = this;
-			DontDestroyOnLoad(base.gameObject);
+			DontDestroyOnLoad(gameObject);
 			audioSource = GetComponent<AudioSource>();
 			if (UserDefaultsHandler.isGameLaunchedFirst())
 			{

@@ -58,14 +58,13 @@ public class SwipeVortex : MonoBehaviour
 	{
 		isGameOver = false;
 		playerChar.GetComponent<AnimationScript>().isAnimated = true;
-		GameObject gameObject = GameObject.FindGameObjectWithTag("GameManager");
-		GameManagerBuildBox component = gameObject.GetComponent<GameManagerBuildBox>();
+		GameManagerBuildBox gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManagerBuildBox>();
 		// swipeControlDirection multiplies the angle, so a negative value reverses the controls.
-		swipeDirection = component.swipeControlDirection;
-		if (component.gameMode == GameManagerBuildBox.GameMode.MISSION)
+		swipeDirection = gameManager.swipeControlDirection;
+		if (gameManager.gameMode == GameManagerBuildBox.GameMode.MISSION)
 		{
 			// Mission sensitivity replaces rotationSpeed and remains after the mission ends.
-			rotationSpeed = component.currentMission.swipeSensitivity;
+			rotationSpeed = gameManager.currentMission.swipeSensitivity;
 		}
 	}
 
@@ -97,7 +96,7 @@ public class SwipeVortex : MonoBehaviour
 	{
 		if (!isGameOver)
 		{
-			changeAngel(gesture);
+			changeAngle(gesture);
 		}
 	}
 
@@ -144,11 +143,10 @@ public class SwipeVortex : MonoBehaviour
 	public void printData(Gesture gesture)
 	{
 		Vector2 deltaPosition = gesture.deltaPosition;
-		string text = "Last swipe : " + gesture.swipe.ToString() + " new delta = " + deltaPosition.x;
-		Debug.Log(text);
+		Debug.Log("Last swipe : " + gesture.swipe + " new delta = " + deltaPosition.x);
 	}
 
-	public void changeAngel(Gesture gesture)
+	public void changeAngle(Gesture gesture)
 	{
 		Vector2 deltaPosition = gesture.deltaPosition;
 		// Degrees = speed * pixel delta * direction. Example: 0.1 * 20 px * 1 gives 2 degrees.

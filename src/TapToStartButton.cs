@@ -9,9 +9,9 @@ public class TapToStartButton : Button
 {
 	public void Update()
 	{
-		if (base.IsPressed())
+		if (IsPressed())
 		{
-			base.onClick.Invoke();
+			onClick.Invoke();
 		}
 	}
 }

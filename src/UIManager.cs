@@ -417,15 +417,15 @@ public class UIManager : MonoBehaviour
 
             textMissionHeading.enabled = true;
             string heading = "STORY";
-            int num = PellalioGameState.Instance.getMissionNum();
+            int missionNum = PellalioGameState.Instance.getMissionNum();
             if (PellalioGameState.Instance.getMissionType() == PellalioGameState.MissionTypes.ARCADE)
             {
                 heading = "ARCADE";
                 // Arcade mission numbers are offset by 15 per difficulty step. Mission 3 at
                 // difficulty 2 is shown as 33.
-                num += 15 * (int)PellalioGameState.Instance.getMissionDifficult();
+                missionNum += 15 * (int)PellalioGameState.Instance.getMissionDifficult();
             }
-            textMissionHeading.text = heading + "\n" + num;
+            textMissionHeading.text = heading + "\n" + missionNum;
         }
         else
         {
@@ -1307,27 +1307,27 @@ public class UIManager : MonoBehaviour
     #region simple function lib
 
     // EMOpenCloseMotion Simplified Functions
-    private void easyClose(Text gameObject)
+    private void easyClose(Text text)
     {
-        EMOpenCloseMotion emOpenClose = gameObject.GetComponent<EMOpenCloseMotion>();
+        EMOpenCloseMotion emOpenClose = text.GetComponent<EMOpenCloseMotion>();
         if (emOpenClose)
         {
             emOpenClose.Close(false);
         }
     }
 
-    private void easyForcedClose(Text gameObject)
+    private void easyForcedClose(Text text)
     {
-        EMOpenCloseMotion emOpenClose = gameObject.GetComponent<EMOpenCloseMotion>();
+        EMOpenCloseMotion emOpenClose = text.GetComponent<EMOpenCloseMotion>();
         if (emOpenClose)
         {
             emOpenClose.Close(true);
         }
     }
 
-    private void easyOpen(Text gameObject)
+    private void easyOpen(Text text)
     {
-        EMOpenCloseMotion emOpenClose = gameObject.GetComponent<EMOpenCloseMotion>();
+        EMOpenCloseMotion emOpenClose = text.GetComponent<EMOpenCloseMotion>();
         if (emOpenClose)
         {
             emOpenClose.Open(false);
