@@ -57,8 +57,8 @@ public class ModelPrefabs : MonoBehaviour
 		GameObject model = Instantiate(modelPrefab);
 		model.transform.position = transform.position;
 		model.transform.parent = transform;
-		model.transform.localScale = new Vector3(1f, 1f, 1f);
-		model.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
+		model.transform.localScale = Vector3.one;
+		model.transform.localRotation = Quaternion.identity;
 		// The model prefab must have at least one child; its first child is treated as the visible
 		// mesh.
 		GameObject playerMesh = model.transform.GetChild(0).gameObject;

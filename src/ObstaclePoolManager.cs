@@ -51,9 +51,9 @@ public class ObstaclePoolManager : MonoBehaviour
 
 	private int[] getObstacleCounts()
 	{
-		if ((int)PellalioGameState.Instance.getGameMode() == 0)
+		if (PellalioGameState.Instance.getGameMode() == GameManagerBuildBox.GameMode.NORMAL)
 		{
-			return new int[12]
+			return new int[]
 			{
 				6,
 				0,
@@ -72,7 +72,7 @@ public class ObstaclePoolManager : MonoBehaviour
 		// In mission mode, each obstacle is counted once per repeat plus one. Example: 3 obstacles
 		// with numTotalRepeat 2 gives 9. Slot 5, the finish, always starts at 1.
 		PellalioMission currentMisssion = PellalioGameState.Instance.getCurrentMisssion();
-		int[] counts = new int[12]
+		int[] counts = new int[]
 		{
 			0,
 			0,

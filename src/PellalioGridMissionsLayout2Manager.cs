@@ -322,7 +322,7 @@ public class PellalioGridMissionsLayout2Manager : MonoBehaviour {
 
 
 
-			missionNum = (index % 15) + 1;
+			missionNum = (index % UserDefaultsHandler.MissionTotalNumber) + 1;
 
 			startMission(missionNum);
 
@@ -486,7 +486,7 @@ public class PellalioGridMissionsLayout2Manager : MonoBehaviour {
 
 			if (missionTy == PellalioGameState.MissionTypes.ARCADE) {
 
-				missionIndex = i % 15;
+				missionIndex = i % UserDefaultsHandler.MissionTotalNumber;
 
 			}
 

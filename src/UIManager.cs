@@ -423,7 +423,7 @@ public class UIManager : MonoBehaviour
                 heading = "ARCADE";
                 // Arcade mission numbers are offset by 15 per difficulty step. Mission 3 at
                 // difficulty 2 is shown as 33.
-                missionNum += 15 * (int)PellalioGameState.Instance.getMissionDifficult();
+                missionNum += UserDefaultsHandler.MissionTotalNumber * (int)PellalioGameState.Instance.getMissionDifficult();
             }
             textMissionHeading.text = heading + "\n" + missionNum;
         }
