@@ -128,7 +128,7 @@ public class BallPopUpController : MonoBehaviour {
 			Destroy (ball);
 		}
 		GameObject selectedObj = Resources.Load(UserDefaultsHandler.getBallModelPath(index), typeof(GameObject)) as GameObject;
-		ball = GameObject.Instantiate (selectedObj) as GameObject;
+		ball = GameObject.Instantiate (selectedObj);
 		ball.transform.parent = ballParent.transform;
 		ball.transform.localPosition = new Vector3 (0, 0, 0);
 		ball.transform.localScale = new Vector3 (35, 35, 35);
